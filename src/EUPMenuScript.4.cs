@@ -271,13 +271,13 @@ namespace EUPMenu
                 {
                     // Male and female outfits are kept in separate wardrobes keyed by the freemode
                     // model. Peds of any other model load nothing here.
-                    if (Globals.PlayerPed.Model.Hash == (uint)PedHash.FreemodeMale01
+                    if (Globals.PlayerPed.Model.Hash == (uint)MPModels.MaleFreemode
                         && Configs.wardrobe_m.Count > 0)
                     {
                         Functions.SetApparel(Globals.PlayerPed, Configs.wardrobe_m[item.Text]);
                         SelectedOutfit = item;
                     }
-                    else if (Globals.PlayerPed.Model.Hash == (uint)PedHash.FreemodeFemale01
+                    else if (Globals.PlayerPed.Model.Hash == (uint)MPModels.FemaleFreemode
                         && Configs.wardrobe_f.Count > 0)
                     {
                         Functions.SetApparel(Globals.PlayerPed, Configs.wardrobe_f[item.Text]);
@@ -309,7 +309,7 @@ namespace EUPMenu
                             // Duplicate names are checked only against the wardrobe of the current
                             // model's gender. Any model that is not the male freemode uses the
                             // female wardrobe.
-                            if (Game.LocalPlayer.Character.Model.Hash == (uint)PedHash.FreemodeMale01)
+                            if (Game.LocalPlayer.Character.Model.Hash == (uint)MPModels.MaleFreemode)
                             {
                                 if (Configs.wardrobe_m.ContainsKey(result))
                                 {
@@ -349,7 +349,7 @@ namespace EUPMenu
                         // The outfit is saved from the apparel the ped is wearing now, into the
                         // wardrobe that matches its model.
                         EUPPed ped = (EUPPed)Game.LocalPlayer.Character;
-                        if (ped.Model.Hash == (uint)PedHash.FreemodeMale01)
+                        if (ped.Model.Hash == (uint)MPModels.MaleFreemode)
                             AddOutfit(Configs.wardrobe_m, outfit_name.Text.Substring(6), Functions.GetApparel(ped));
                         else
                             AddOutfit(Configs.wardrobe_f, outfit_name.Text.Substring(6), Functions.GetApparel(ped));
@@ -366,13 +366,13 @@ namespace EUPMenu
                     if (old_outfit_name != new_name)
                     {
                         /* Rename the key and serialize. */
-                        if (ped.Model.Hash == (uint)PedHash.FreemodeMale01)
+                        if (ped.Model.Hash == (uint)MPModels.MaleFreemode)
                             RenameOutfit(Configs.wardrobe_m, old_outfit_name, new_name);
                         else
                             RenameOutfit(Configs.wardrobe_f, old_outfit_name, new_name);
                     }
                     menu_wardrobe.RefreshIndex();
-                    if (ped.Model.Hash == (uint)PedHash.FreemodeMale01)
+                    if (ped.Model.Hash == (uint)MPModels.MaleFreemode)
                         EditOutfit(Configs.wardrobe_m, new_name, Functions.GetApparel(ped));
                     else
                         EditOutfit(Configs.wardrobe_f, new_name, Functions.GetApparel(ped));
@@ -391,7 +391,7 @@ namespace EUPMenu
                         EUPPed ped = (EUPPed)Game.LocalPlayer.Character;
                         // old_outfit_name was captured when Edit was chosen, so the outfit deleted
                         // is the one opened, whatever the label shows.
-                        if (ped.Model.Hash == (uint)PedHash.FreemodeMale01)
+                        if (ped.Model.Hash == (uint)MPModels.MaleFreemode)
                             DeleteOutfit(Configs.wardrobe_m, old_outfit_name);
                         else
                             DeleteOutfit(Configs.wardrobe_f, old_outfit_name);

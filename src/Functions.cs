@@ -8,6 +8,7 @@ using System.Windows.Forms;
 
 using Rage;
 using Rage.Native;
+using Task = System.Threading.Tasks.Task;
 
 namespace EUPMenu
 {

@@ -1,0 +1,62 @@
+using System.Collections.Generic;
+using Rage;
+using RAGENativeUI;
+using RAGENativeUI.Elements;
+
+namespace EUPMenu
+{
+    internal sealed partial class EUPMenuScript
+    {
+        internal static int gender_index;                                       //0 male, 1 female.
+
+        private static bool _using_controller;
+        private static UIMenuItem _char_selected;                               //Selected character.
+        private static UIMenuItem _outfit_selected;                             //Selected outfit.
+        private static UIMenuItem prev_item_outfit;                             //Preset outfit with the badge.
+        private static string toggle_string;                                    //Toggle key or button shown in the help text.
+        private static string curr_name;                                        //Character name being set.
+        private static string old_name;                                         //Character name opened for editing.
+        private static string curr_outfit_name;                                 //Outfit name being set.
+        private static string old_outfit_name;                                  //Outfit name opened for editing.
+        private static List<dynamic> extra_id_list;                             //"drawable:texture" of each extra.
+        private static List<dynamic> extra_name_list;                           //Names of the extras.
+        private static List<dynamic> badge_id_list;                             //"top:decal:component:drawable:texture" of each badge.
+
+        /// <summary>
+        /// Runs every frame: menu input, the input device, the player's ped and the toggle key.
+        /// </summary>
+        public static void Process(object sender, GraphicsEventArgs e)
+        {
+            menu_pool.ProcessMenus();
+
+            UsingController = GetControllerInUse();
+
+            if (_storedPlayerPed != Globals.PlayerPed)
+            {
+                _storedPlayerPed = Globals.PlayerPed;
+                OnPlayerPedChanged(_storedPlayerPed);
+            }
+
+            bool key = Game.IsKeyDown(Configs.toggle_key) && (Configs.modifier_key == System.Windows.Forms.Keys.None || Game.IsKeyDownRightNow(Configs.modifier_key));
+            bool button = Configs.toggle_but != ControllerButtons.None && Game.IsControllerButtonDown(Configs.toggle_but) && (Configs.modifier_but == ControllerButtons.None || Game.IsControllerButtonDownRightNow(Configs.modifier_but));
+            if (key || button)
+            {
+                if (menu_pool.IsAnyMenuOpen())
+                {
+                    menu_pool.CloseAllMenus();
+                }
+                else
+                {
+                    menu_main.Visible = true;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Drawing only; the menus themselves are drawn by the menu pool.
+        /// </summary>
+        public static void FrameRender(object sender, GraphicsEventArgs e)
+        {
+        }
+    }
+}
