@@ -376,6 +376,7 @@ namespace EUPMenu
             OnControllerConnected(null, new EventArgs()); //Determines current input device.
             OnCharacterSelected(null, new EventArgs()); //Determines which character to load (if it's the first time, default character).
             OnOutfitSelected(null, new EventArgs()); //Refreshes the wardrobe.
+            DisplayToggleMessage(); //Tells the player how to open the menu.
 
             // Keeps this fiber alive without using any frame time. The menus run through the
             // FrameRender handlers attached above.
