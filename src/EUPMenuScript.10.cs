@@ -8,11 +8,47 @@ namespace EUPMenu
 {
     internal sealed partial class EUPMenuScript
     {
-        internal static void UpdateWardrobeMenu() => throw new NotImplementedException();
+        /// <summary>
+        /// Rebuilds the wardrobe from the outfits of the freemode model of gender_index. The
+        /// selection is dropped, since the outfit it names may be gone or of the other model.
+        /// </summary>
+        internal static void UpdateWardrobeMenu()
+        {
+            Dictionary<string, List<string>> outfits = gender_index == 0 ? Configs.wardrobe_m : Configs.wardrobe_f;
+            menu_wardrobe.MenuItems.Clear();
+            outfit_list = new List<UIMenuItem>();
+            // The empty line stands in for the outfits; EUPWardrobeSelectionMenu skips it.
+            if (outfits.Count == 0)
+                menu_wardrobe.AddItem(no_outfits_found);
+            foreach (string name in outfits.Keys)
+            {
+                UIMenuItem item = new UIMenuItem(name);
+                outfit_list.Add(item);
+                menu_wardrobe.AddItem(item);
+            }
+            menu_wardrobe.AddItem(w_create);
+            menu_wardrobe.AddItem(w_edit);
+            menu_wardrobe.BindMenuToItem(menu_wardrobe_create, w_create);
+            menu_wardrobe.BindMenuToItem(menu_wardrobe_edit, w_edit);
+            _outfit_selected = null;
+            UpdateWardrobeEditButtonEnabled();
+            SetupWardrobeMenu();
+        }
 
-        public static void SetupWardrobeMenu() => throw new NotImplementedException();
+        public static void SetupWardrobeMenu()
+        {
+            // The cursor starts on Create Outfit when there is no outfit to stand on.
+            menu_wardrobe.RefreshIndex();
+            if (menu_wardrobe.MenuItems[0] == no_outfits_found)
+                menu_wardrobe.CurrentSelection = 1;
+        }
 
-        public static void UpdateWardrobeEditButtonEnabled() => throw new NotImplementedException();
+        public static void UpdateWardrobeEditButtonEnabled()
+        {
+            // Edit works on the selected outfit, so it is usable only while one is selected.
+            w_edit.Enabled = _outfit_selected != null;
+            w_edit.Description = w_edit.Enabled ? "Edit the selected outfit." : "Select an outfit to edit it first.";
+        }
 
         public static void SetupOutfitCreationMenu() => throw new NotImplementedException();
 
