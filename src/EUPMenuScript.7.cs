@@ -23,12 +23,10 @@ namespace EUPMenu
         private static List<dynamic> badge_id_list;                             //"top:decal:component:drawable:texture" of each badge.
 
         /// <summary>
-        /// Runs every frame: menu input, the input device, the player's ped and the toggle key.
+        /// Runs every frame: the input device, the player's ped, the toggle key and the menus.
         /// </summary>
         public static void Process(object sender, GraphicsEventArgs e)
         {
-            menu_pool.ProcessMenus();
-
             UsingController = GetControllerInUse();
 
             if (_storedPlayerPed != Globals.PlayerPed)
@@ -50,6 +48,8 @@ namespace EUPMenu
                     menu_main.Visible = true;
                 }
             }
+
+            menu_pool.ProcessMenus();
         }
 
         /// <summary>
