@@ -12,7 +12,7 @@ namespace EUPMenu.Tests
     /// </summary>
     internal sealed class GameRun
     {
-        static readonly string Bin = Path.GetDirectoryName(typeof(GameRun).Assembly.Location);
+        public static readonly string Bin = AppDomain.CurrentDomain.BaseDirectory;
         public static readonly string[] AllPacks = { "eup", "sup", "mpheist", "mpexecutive", "mpgunrunning", "mpchristmas2017", "mpheist3" };
 
         public string Dir { get; }

@@ -24,7 +24,7 @@ namespace EUPMenu.Tests
         public void AFileVersionMustBeAtLeastTheMinimum()
         {
             // The stand-in host carries 0.37.885.6928; a file without a version never passes.
-            FileVersionInfo hook = FileVersionInfo.GetVersionInfo(Path.Combine(Path.GetDirectoryName(typeof(StartTests).Assembly.Location), "RAGEPluginHook.exe"));
+            FileVersionInfo hook = FileVersionInfo.GetVersionInfo(Path.Combine(GameRun.Bin, "RAGEPluginHook.exe"));
             string plain = Path.GetTempFileName();
 
             Assert.True(Functions.IsFileMinimumVersion(hook, "0.37.885.6928"));
