@@ -31,6 +31,13 @@ namespace EUPMenu
 
             UsingController = GetControllerInUse();
 
+            // The texture keys step the texture of the list selected in an outfit menu.
+            UIMenu outfit_menu = menu_wardrobe_create.Visible ? menu_wardrobe_create : menu_wardrobe_edit;
+            bool prev_tex = Game.IsKeyDown(System.Windows.Forms.Keys.NumPad4) || Game.IsControllerButtonDown(ControllerButtons.LeftShoulder);
+            bool next_tex = Game.IsKeyDown(System.Windows.Forms.Keys.NumPad6) || Game.IsControllerButtonDown(ControllerButtons.RightShoulder);
+            if (outfit_menu.Visible && (prev_tex || next_tex))
+                OnTextureChanged(outfit_menu, outfit_menu.MenuItems[outfit_menu.CurrentSelection], next_tex);
+
             if (_storedPlayerPed != Globals.PlayerPed)
             {
                 _storedPlayerPed = Globals.PlayerPed;
