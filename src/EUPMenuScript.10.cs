@@ -48,7 +48,6 @@ namespace EUPMenu
         {
             // Edit works on the selected outfit, so it is usable only while one is selected.
             w_edit.Enabled = _outfit_selected != null;
-            w_edit.Description = w_edit.Enabled ? "Edit the selected outfit." : "Select an outfit to edit it first.";
         }
 
         public static void SetupOutfitCreationMenu()
