@@ -23,12 +23,10 @@ namespace EUPMenu
         private static List<dynamic> badge_id_list;                             //"top:decal:component:drawable:texture" of each badge.
 
         /// <summary>
-        /// Runs every frame: menu input, the input device, the player's ped and the toggle key.
+        /// Runs every frame: the input device, the player's ped, the toggle key and the menus.
         /// </summary>
         public static void Process(object sender, GraphicsEventArgs e)
         {
-            menu_pool.ProcessMenus();
-
             UsingController = GetControllerInUse();
 
             // The texture keys step the texture of the list selected in an outfit menu.
@@ -57,6 +55,8 @@ namespace EUPMenu
                     menu_main.Visible = true;
                 }
             }
+
+            menu_pool.ProcessMenus();
         }
 
         /// <summary>
