@@ -74,5 +74,19 @@ namespace EUPMenu.Tests
             Assert.DoesNotContain("(disabled)", output);
             Assert.DoesNotContain("[notification]", output);
         }
+
+        [Fact]
+        public void TheToggleNeedsItsModifierOnKeyboardAndController()
+        {
+            var run = new GameRun();
+            run.Write("Plugins/EUP/settings.ini", "[SETTINGS]\nMenuToggle=F7\nMenuToggleModifier=LControlKey\nMenuToggleController=DPadDown\nMenuToggleControllerModifier=RightShoulder\nDefaultCharacter=\n");
+
+            Assert.DoesNotContain("[menu]", run.Run("F7", "pad DPadDown"));
+            string output = run.Run("LControlKey+F7", "wait 2", "pad RightShoulder+DPadDown");
+
+            Assert.Contains("[help] Press ~b~LControlKey + F7~s~ to open the EUP Menu.", output);
+            Assert.Contains("[menu] > Characters", output);
+            Assert.EndsWith("[menu] (closed)", output.TrimEnd());
+        }
     }
 }
