@@ -231,6 +231,7 @@ namespace EUPMenu
             {
                 menu_main.AddItem(addon);
             }
+            menu_main.AddItem(uni_acc = new UIMenuItem("Accessories", "Add accessories to your current outfit."));
 
             no_unis_found = new UIMenuItem("No outfits found.");
             // Highlight and normal background colours come from the game's HUD colour table, so
@@ -285,6 +286,7 @@ namespace EUPMenu
             menu_main.BindMenuToItem(menu_deps, eup_addons[1]);
             menu_main.BindMenuToItem(menu_chars, chars);
             menu_main.BindMenuToItem(menu_wardrobe, wardrobe);
+            menu_main.BindMenuToItem(menu_uni_acc, uni_acc);
             // Called after all items and bindings are in place, so the initial selection points at
             // a valid item.
             menu_main.RefreshIndex();
