@@ -63,6 +63,10 @@ namespace Rage.Host
             { "GET_PED_TEXTURE_VARIATION", a => ComponentValue(a, p => p.Textures) },
             { "GET_PED_PALETTE_VARIATION", a => ComponentValue(a, p => p.Palettes) },
             { "SET_PED_PROP_INDEX", SetPedPropIndex },
+            { "SET_PED_HEAD_OVERLAY", SetPedHeadOverlay },
+            { "GET_PED_HEAD_OVERLAY_VALUE", a => PedArg(a, 0) == null ? 255 : PedArg(a, 0).HeadOverlays[ToInt(Arg(a, 1))] },
+            { "SET_PED_HEAD_BLEND_DATA", SetPedHeadBlendData },
+            { "GET_PED_HEAD_BLEND_DATA", GetPedHeadBlendData },
             { "CLEAR_PED_PROP", ClearPedProp },
             { "GET_PED_PROP_INDEX", a => PropValue(a, p => p.PropIndices) },
             { "GET_PED_PROP_TEXTURE_INDEX", a => PropValue(a, p => p.PropTextures) },
@@ -217,6 +221,53 @@ namespace Rage.Host
                 ped.Palettes[component] = ToInt(Arg(args, 4));
             }
             return null;
+        }
+
+        private static object SetPedHeadOverlay(object[] args)
+        {
+            Ped ped = PedArg(args, 0);
+            if (ped != null)
+            {
+                ped.HeadOverlays[ToInt(Arg(args, 1))] = ToInt(Arg(args, 2));
+            }
+            return null;
+        }
+
+        private static object SetPedHeadBlendData(object[] args)
+        {
+            Ped ped = PedArg(args, 0);
+            if (ped != null)
+            {
+                for (int i = 0; i < 6; i++)
+                {
+                    ped.HeadBlendParents[i] = ToInt(Arg(args, 1 + i));
+                }
+                for (int i = 0; i < 3; i++)
+                {
+                    ped.HeadBlendMixes[i] = Convert<float>(Arg(args, 7 + i));
+                }
+            }
+            return null;
+        }
+
+        // The game's struct: six ints and three floats (and a bool), each in an 8-byte field.
+        private static object GetPedHeadBlendData(object[] args)
+        {
+            Ped ped = PedArg(args, 0);
+            IntPtr data = Arg(args, 1) is IntPtr p ? p : IntPtr.Zero;
+            if (ped == null || data == IntPtr.Zero)
+            {
+                return false;
+            }
+            for (int i = 0; i < 6; i++)
+            {
+                Marshal.WriteInt64(data, i * 8, ped.HeadBlendParents[i]);
+            }
+            for (int i = 0; i < 3; i++)
+            {
+                Marshal.WriteInt64(data, 48 + i * 8, BitConverter.ToInt32(BitConverter.GetBytes(ped.HeadBlendMixes[i]), 0));
+            }
+            return true;
         }
 
         private static object ComponentValue(object[] args, Func<Ped, int[]> values)

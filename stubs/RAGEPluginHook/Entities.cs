@@ -90,6 +90,9 @@ namespace Rage
         internal readonly int[] Palettes = new int[ComponentCount];
         internal readonly int[] PropIndices = new int[PropSlotCount];
         internal readonly int[] PropTextures = new int[PropSlotCount];
+        internal readonly int[] HeadOverlays = { 255, 255, 255, 255, 255, 255, 255, 255, 255, 255, 255, 255, 255 };
+        internal readonly int[] HeadBlendParents = new int[6];
+        internal readonly float[] HeadBlendMixes = new float[3];
 
         internal Ped(Model model)
             : base(model)
