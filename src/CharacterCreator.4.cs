@@ -27,7 +27,7 @@ namespace EUPMenu
         static bool enableHighlights;
 
         // Parent 1, parent 2, resemblance and skin tone.
-        internal static UIMenuListItem[] list_item_heritage;
+        static UIMenuListItem[] list_item_heritage;
         static UIMenuListItem[] list_item_appearance_male;
         static UIMenuListItem[] list_item_appearance_female;
         static UIMenuListItem[] list_item_appearance_both;
@@ -115,11 +115,15 @@ namespace EUPMenu
                 NewList("Makeup", "Eye makeup. 4/6 with Space change the opacity.", 16, true)
             };
 
-            // Entering the appearance menu fills it for the current sex; changing the sex (the only
-            // list of both menus) puts a new default face on the player.
+            // Entering the heritage or appearance menu shows the player's face in it; changing the
+            // sex (the only list of both menus) puts a new default face on the player.
             foreach (UIMenu menu in new UIMenu[] { create, edit })
             {
-                menu.OnMenuChange += (old_menu, new_menu, forward) => { if (new_menu == menu_ps_appearance && forward) SetupAppearanceMenu(); };
+                menu.OnMenuChange += (old_menu, new_menu, forward) =>
+                {
+                    if (new_menu == menu_ps_heritage && forward) ShowHeritage();
+                    else if (new_menu == menu_ps_appearance && forward) SetupAppearanceMenu();
+                };
                 menu.OnListChange += (sender, list, index) => Reset();
             }
             menu_create = create;
@@ -160,60 +164,123 @@ namespace EUPMenu
             else if (menu_ps_appearance.Visible)
             {
                 ExecuteAppearanceFunction();
-                // The skin overlays, lipstick and blush only change current_overlays there.
-                SetOverlay(0, current_overlays.Blemishes, current_overlays.BlemishesOpacity);
-                SetOverlay(3, current_overlays.Aging, current_overlays.AgingOpacity);
-                SetOverlay(6, current_overlays.Complexion, current_overlays.ComplexionOpacity);
-                SetOverlay(9, current_overlays.MolesFreckles, current_overlays.MolesFrecklesOpacity);
-                SetOverlay(4, current_overlays.MakeUp, current_overlays.MakeUpOpacity);
-                SetOverlay(5, current_overlays.Blush, current_overlays.BlushOpacity);
-                NativeFunction.Natives.x497BF74A7B9CB952(PlayerPed, 5, 2, current_overlays.BlushColor, current_overlays.BlushColor);
-                SetOverlay(8, current_overlays.Lipstick, current_overlays.LipstickOpacity);
-                NativeFunction.Natives.x497BF74A7B9CB952(PlayerPed, 8, 2, current_overlays.LipstickColor, current_overlays.LipstickColor);
+                // These items only change current_overlays there.
+                UIMenuListItem[] both = list_item_appearance_both;
+                Overlays o = current_overlays;
+                if (both[0].Selected) SetOverlay(0, o.Blemishes, o.BlemishesOpacity);
+                if (both[1].Selected) SetOverlay(3, o.Aging, o.AgingOpacity);
+                if (both[2].Selected) SetOverlay(6, o.Complexion, o.ComplexionOpacity);
+                if (both[3].Selected) SetOverlay(9, o.MolesFreckles, o.MolesFrecklesOpacity);
+                if (both[6].Selected) SetOverlay(8, o.Lipstick, o.LipstickOpacity, o.LipstickColor);
+                if (list_item_appearance_female[2].Selected) SetOverlay(5, o.Blush, o.BlushOpacity, o.BlushColor);
+                if (both[7].Selected) SetOverlay(4, o.MakeUp, o.MakeUpOpacity);
             }
         }
 
-        static void SetOverlay(int overlay, int index, float opacity) => NativeFunction.Natives.x48F44967FA05CC1E(PlayerPed, overlay, index, opacity);
+        // A colour of -1 leaves the overlay's colour alone.
+        static void SetOverlay(int overlay, int index, float opacity, int colour = -1)
+        {
+            NativeFunction.Natives.x48F44967FA05CC1E(PlayerPed, overlay, index, opacity);
+            if (colour >= 0)
+                NativeFunction.Natives.x497BF74A7B9CB952(PlayerPed, overlay, 2, colour, colour);
+        }
 
-        public static void LoadFeature(EUPPed ped, Features feature, float value) => throw new NotImplementedException();
+        // The Load methods set the creator's state to a saved character's values that the game
+        // does not tell: SetFace has put the rest on the player.
+        public static void LoadFeature(EUPPed ped, Features feature, float value) => facialFeatures_current[(int)feature] = value;
 
-        public static void LoadVoice(EUPPed ped, string voice) => throw new NotImplementedException();
+        public static void LoadVoice(EUPPed ped, string voice)
+        {
+            NativeFunction.Natives.x6C8065A3B780185B(ped, voice);
+            current_appearance[IsFemale(ped) ? 15 : 14] = Array.IndexOf(IsFemale(ped) ? f_voice_banks : m_voice_banks, voice);
+        }
 
-        public static void LoadWalkstyle(EUPPed ped, string walkstyle) => throw new NotImplementedException();
+        public static void LoadWalkstyle(EUPPed ped, string walkstyle)
+        {
+            NativeFunction.Natives.xAF8A94EDE7712BEF(ped, walkstyle, 1.0f);
+            current_appearance[IsFemale(ped) ? 19 : 18] = Array.IndexOf(IsFemale(ped) ? f_walkstyle_banks : m_walkstyle_banks, walkstyle);
+        }
 
-        public static void ResetWalkstyle(EUPPed ped) => throw new NotImplementedException();
+        // -1 is no walk style.
+        public static void ResetWalkstyle(EUPPed ped)
+        {
+            NativeFunction.Natives.xAA74EC0CB0AAEA2C(ped, 0.0f);
+            current_appearance[IsFemale(ped) ? 19 : 18] = -1;
+        }
 
-        public static void LoadColours(EUPPed ped, int[] colours) => throw new NotImplementedException();
+        /// <summary>
+        /// Hair, eyebrow, facial hair, chest hair, blush, lipstick and eye colour, and the hair
+        /// highlight (255 none).
+        /// </summary>
+        public static void LoadColours(EUPPed ped, int[] colours)
+        {
+            current_appearance_colors[0] = colours[0];
+            current_appearance_colors[2] = colours[1];
+            current_appearance_colors[3] = colours[2];
+            current_appearance_colors[4] = colours[3];
+            current_overlays.BlushColor = colours[4];
+            current_overlays.LipstickColor = colours[5];
+            current_appearance[10] = colours[6];
+            current_appearance_colors[16] = colours[7];
+            enableHighlights = colours[7] != 255;
+        }
 
-        public static void LoadOpacities(EUPPed ped, float[] opacities) => throw new NotImplementedException();
+        /// <summary>
+        /// Eyebrow, facial hair, chest hair, blemishes, aging, complexion, moles and freckles, sun
+        /// damage, makeup, blush and lipstick opacity.
+        /// </summary>
+        public static void LoadOpacities(EUPPed ped, float[] opacities)
+        {
+            current_appearance_opacity[2] = opacities[0];
+            current_appearance_opacity[3] = opacities[1];
+            current_appearance_opacity[4] = opacities[2];
+            current_overlays.BlemishesOpacity = opacities[3];
+            current_overlays.AgingOpacity = opacities[4];
+            current_overlays.ComplexionOpacity = opacities[5];
+            current_overlays.MolesFrecklesOpacity = opacities[6];
+            current_appearance_opacity[9] = opacities[7];
+            current_overlays.MakeUpOpacity = opacities[8];
+            current_overlays.BlushOpacity = opacities[9];
+            current_overlays.LipstickOpacity = opacities[10];
+        }
+
+        internal static bool IsFemale(EUPPed ped) => ped.Model.Hash == 0x9C9EFFD8;
 
         /// <summary>
         /// Sets the player's parents and mixes from the heritage lists.
         /// </summary>
         static void SetHeritage()
         {
-            int offset = PlayerPed.Model.Hash == 0x9C9EFFD8 ? 21 : 0;
+            int offset = IsFemale(PlayerPed) ? 21 : 0;
             int parent1 = offset + list_item_heritage[0].Index, parent2 = offset + list_item_heritage[1].Index;
             NativeFunction.CallByName<uint>("SET_PED_HEAD_BLEND_DATA", PlayerPed, parent1, parent2, 0, parent1, parent2, 0, list_item_heritage[2].Index / 100f, list_item_heritage[3].Index / 100f, 0f, false);
         }
 
+        static void ShowHeritage()
+        {
+            int[] heritage = Functions.GetHeritage(PlayerPed);
+            for (int i = 0; i < 4; i++)
+                list_item_heritage[i].Index = heritage[i];
+        }
+
         /// <summary>
-        /// Fills the appearance menu with the lists of the player's sex and shows the state in them.
+        /// Fills the appearance menu with the lists of the player's sex and shows the player's
+        /// values in them.
         /// </summary>
         static void SetupAppearanceMenu()
         {
             bool male = EUPMenuScript.gender_index == 0;
             UIMenuListItem[] sex = male ? list_item_appearance_male : list_item_appearance_female;
             sex[0].Items = NewList("", "", Functions.GetNumberOfCompDrawableVariations(PlayerPed, 2), false).Items;
-            sex[0].Index = PlayerPed.GetDrawable(2).Model;
-            int[] styles = male
-                ? new int[] { current_appearance[2], current_appearance[3], current_appearance[4], current_appearance[14], Math.Max(current_appearance[18], 0) }
-                : new int[] { current_appearance[2], current_overlays.Blush, current_appearance[15], Math.Max(current_appearance[19], 0) };
-            int[] both = { current_overlays.Blemishes, current_overlays.Aging, current_overlays.Complexion, current_overlays.MolesFreckles, current_appearance[9], current_appearance[10], current_overlays.Lipstick, current_overlays.MakeUp };
-            for (int i = 0; i < 8; i++)
-                ShowStyle(list_item_appearance_both[i], both[i]);
-            for (int i = 1; i < sex.Length; i++)
-                ShowStyle(sex[i], styles[i - 1]);
+            int hair = PlayerPed.GetDrawable(2).Model;
+            int[] values = male
+                ? new int[] { hair, Overlay(2), Overlay(1), Overlay(10), current_appearance[14], current_appearance[18] }
+                : new int[] { hair, Overlay(2), Overlay(5), current_appearance[15], current_appearance[19] };
+            int[] both = { Overlay(0), Overlay(3), Overlay(6), Overlay(9), Overlay(7), current_appearance[10], Overlay(8), Overlay(4) };
+            for (int i = 0; i < sex.Length; i++)
+                ShowValue(sex[i], values[i]);
+            for (int i = 0; i < both.Length; i++)
+                ShowValue(list_item_appearance_both[i], both[i]);
 
             // Hair and the sex's overlays, the shared ones, then voice and walk style.
             menu_ps_appearance.Clear();
@@ -222,8 +289,10 @@ namespace EUPMenu
             menu_ps_appearance.RefreshIndex();
         }
 
-        // 255 (none) is a list's last entry.
-        static void ShowStyle(UIMenuListItem item, int style) => item.Index = style == 255 ? item.Items.Count - 1 : style;
+        static int Overlay(int overlay) => Functions.GetOverlay(PlayerPed, overlay);
+
+        // 255 (none) is a list's last entry, -1 (no walk style) its first.
+        static void ShowValue(UIMenuListItem item, int value) => item.Index = value == 255 ? item.Items.Count - 1 : Math.Max(value, 0);
 
         /// <summary>
         /// Sets the creator's state to the default face of a freemode ped.
@@ -231,14 +300,10 @@ namespace EUPMenu
         static void Reset()
         {
             Array.Clear(facialFeatures_current, 0, 19);
-            Array.Clear(current_appearance_colors, 0, 18);
-            current_appearance_colors[16] = 255;
-            enableHighlights = false;
-            current_appearance = new int[20] { 0, 0, 255, 255, 255, 0, 0, 0, 0, 255, 0, 0, 0, 0, 0, 0, 0, 0, -1, -1 };
-            current_appearance_opacity = Enumerable.Repeat(1f, 14).ToArray();
-            current_overlays = new Overlays { Blemishes = 255, Aging = 255, Complexion = 255, MolesFreckles = 255, Lipstick = 255, Blush = 255, MakeUp = 255, BlemishesOpacity = 1, AgingOpacity = 1, ComplexionOpacity = 1, MolesFrecklesOpacity = 1, LipstickOpacity = 1, BlushOpacity = 1, MakeUpOpacity = 1 };
-            list_item_heritage[0].Index = list_item_heritage[1].Index = 0;
-            list_item_heritage[2].Index = list_item_heritage[3].Index = 50;
+            LoadColours(PlayerPed, new int[] { 0, 0, 0, 0, 0, 0, 0, 255 });
+            LoadOpacities(PlayerPed, Enumerable.Repeat(1f, 11).ToArray());
+            current_appearance[14] = current_appearance[15] = 0;
+            current_appearance[18] = current_appearance[19] = -1;
         }
 
         // A list of the numbers 1 to count, and "None" after them if none is set.

@@ -91,7 +91,7 @@ namespace EUPMenu
 				ids[53],
 				ids[53]
 			);
-			NativeFunction.CallByHash<uint>(5815670529632284639ul, ids[46]);
+			NativeFunction.CallByHash<uint>(5815670529632284639ul, ped, ids[46]);
 			CharacterCreator.LoadVoice(ped, ids[55]);
 			// A blank walk style resets the ped rather than keeping the previous style.
 			if (!String.IsNullOrWhiteSpace(ids[56]))

@@ -10,33 +10,52 @@ namespace EUPMenu
     {
         /// <summary>
         /// The ped's face as SetFace reads it: the 57 values of char_attributes from Gender to
-        /// Walkstyle, percent values as whole numbers. The values the game keeps no record of come
-        /// from the character creator, which SetFace loads.
+        /// Walkstyle, fractions in percent. The game tells the parents, hair style and overlays;
+        /// the rest comes from the character creator, which SetFace loads.
         /// </summary>
         public static List<string> GetFace(EUPPed ped)
         {
-            bool male = ped.Model.Hash != 0x9C9EFFD8;
+            bool female = CharacterCreator.IsFemale(ped);
             int[] a = CharacterCreator.current_appearance, c = CharacterCreator.current_appearance_colors;
             float[] o = CharacterCreator.current_appearance_opacity;
             CharacterCreator.Overlays ov = CharacterCreator.current_overlays;
-            List<object> face = new List<object> { male ? "Male" : "Female" };
-            face.AddRange(CharacterCreator.list_item_heritage.Select(x => (object)x.Index));
+            List<object> face = new List<object> { female ? "Female" : "Male" };
+            face.AddRange(GetHeritage(ped).Cast<object>());
             face.AddRange(feats.Select(x => (object)CharacterCreator.facialFeatures_current[(int)x]));
             face.AddRange(new object[]
             {
                 ped.GetDrawable(2).Model, c[0], c[16],
-                a[2], c[2], o[2], a[3], c[3], o[3], a[4], c[4], o[4],
-                ov.Blemishes, ov.BlemishesOpacity, ov.Aging, ov.AgingOpacity, ov.Complexion, ov.ComplexionOpacity, ov.MolesFreckles, ov.MolesFrecklesOpacity, a[9], o[9],
-                a[10], ov.MakeUp, ov.MakeUpOpacity, ov.Blush, ov.BlushColor, ov.BlushOpacity, ov.Lipstick, ov.LipstickColor, ov.LipstickOpacity,
-                Bank(male ? CharacterCreator.m_voice_banks : CharacterCreator.f_voice_banks, a[male ? 14 : 15]),
-                Bank(male ? CharacterCreator.m_walkstyle_banks : CharacterCreator.f_walkstyle_banks, a[male ? 18 : 19])
+                GetOverlay(ped, 2), c[2], o[2], GetOverlay(ped, 1), c[3], o[3], GetOverlay(ped, 10), c[4], o[4],
+                GetOverlay(ped, 0), ov.BlemishesOpacity, GetOverlay(ped, 3), ov.AgingOpacity, GetOverlay(ped, 6), ov.ComplexionOpacity,
+                GetOverlay(ped, 9), ov.MolesFrecklesOpacity, GetOverlay(ped, 7), o[9], a[10], GetOverlay(ped, 4), ov.MakeUpOpacity,
+                GetOverlay(ped, 5), ov.BlushColor, ov.BlushOpacity, GetOverlay(ped, 8), ov.LipstickColor, ov.LipstickOpacity,
+                Bank(female ? CharacterCreator.f_voice_banks : CharacterCreator.m_voice_banks, a[female ? 15 : 14]),
+                Bank(female ? CharacterCreator.f_walkstyle_banks : CharacterCreator.m_walkstyle_banks, a[female ? 19 : 18])
             });
-            // Fractions are saved as percent.
             return face.Select(x => x is float f ? ((int)Math.Round(f * 100)).ToString() : x.ToString()).ToList();
         }
 
         // The bank's entry, or "" for none (-1).
         static string Bank(string[] bank, int index) => index < 0 ? "" : bank[index];
+
+        /// <summary>
+        /// The ped's parents (0 to 20 for its sex, as SetFace takes them) and the shape and skin mix
+        /// in percent.
+        /// </summary>
+        internal static unsafe int[] GetHeritage(EUPPed ped)
+        {
+            // The game's head blend data: ten 8-byte fields, the three shape parents, the three
+            // skin parents, then the shape, skin and third mix.
+            long* data = stackalloc long[10];
+            NativeFunction.Natives.GET_PED_HEAD_BLEND_DATA(ped, new IntPtr(data));
+            int offset = CharacterCreator.IsFemale(ped) ? 21 : 0;
+            return new int[] { (int)data[0] - offset, (int)data[1] - offset, (int)Math.Round(*(float*)&data[6] * 100), (int)Math.Round(*(float*)&data[7] * 100) };
+        }
+
+        /// <summary>
+        /// The style of the ped's head overlay, 255 for none.
+        /// </summary>
+        internal static int GetOverlay(EUPPed ped, int overlay) => NativeFunction.CallByHash<int>((ulong)NativeHashes._GET_PED_HEAD_OVERLAY_VALUE, ped, overlay);
 
         /// <summary>
         /// The game's hair colour for a colour of the creator's palette; the palette's 48 colours
