@@ -19,7 +19,7 @@ namespace EUPMenu
         // The creator's state. GetFace saves it and the Load methods set it from a saved
         // character. Colours, opacities and styles are kept in the slots the appearance items use;
         // 255 is none.
-        internal static float[] facialFeatures_current = new float[19];
+        internal static FeatureValues facialFeatures_current = new FeatureValues();
         internal static int[] current_appearance_colors = new int[18];
         internal static int[] current_appearance = new int[20];
         internal static float[] current_appearance_opacity = new float[14];
@@ -40,6 +40,21 @@ namespace EUPMenu
         static Sprite appearance_control;
         static Sprite haircolor_minus3, haircolor_minus2, haircolor_minus1, haircolor_current, haircolor_plus1, haircolor_plus2, haircolor_plus3;
         static Sprite highlight_minus3, highlight_minus2, highlight_minus1, highlight_current, highlight_plus1, highlight_plus2, highlight_plus3;
+
+        /// <summary>
+        /// The 19 face features, kept in hundredths as they are saved, so that steps of 0.01 end
+        /// on -1 and 1.
+        /// </summary>
+        internal class FeatureValues
+        {
+            readonly float[] values = new float[19];
+
+            public float this[int feature]
+            {
+                get => values[feature];
+                set => values[feature] = (float)Math.Round(value, 2);
+            }
+        }
 
         /// <summary>
         /// The overlays of the appearance menu that have no list of their own.
@@ -72,10 +87,10 @@ namespace EUPMenu
             // The parents are the 21 faces of the player's sex (SetFace offsets the female ones).
             list_item_heritage = new UIMenuListItem[]
             {
-                NewList("Parent 1", "Select the first parent.", 21, false),
-                NewList("Parent 2", "Select the second parent.", 21, false),
-                NewList("Resemblance", "Select which parent the face takes after (0 is parent 1).", 101, false),
-                NewList("Skin Tone", "Select which parent the skin takes after (0 is parent 1).", 101, false)
+                NewList("Parent 1", 21, false),
+                NewList("Parent 2", 21, false),
+                NewList("Resemblance", 101, false),
+                NewList("Skin Tone", 101, false)
             };
             foreach (UIMenuListItem item in list_item_heritage)
                 menu_ps_heritage.AddItem(item);
@@ -88,31 +103,31 @@ namespace EUPMenu
             // A list's last entry "None" is what ExecuteAppearanceFunction stores as 255.
             list_item_appearance_male = new UIMenuListItem[]
             {
-                NewList("Hair", "Hair style. 4/6 change the colour, with Space the highlight; both together turn highlights on or off.", 0, false),
-                NewList("Eyebrows", "Eyebrows. 4/6 change the colour, with Space the opacity.", 34, true),
-                NewList("Facial Hair", "Facial hair. 4/6 change the colour, with Space the opacity.", 29, true),
-                NewList("Chest Hair", "Chest hair. 4/6 change the colour, with Space the opacity.", 17, true),
-                NewList("Voice", "Voice. Space plays it.", m_voice_banks.Length, false),
-                NewList("Walk Style", "Walk style. Space walks.", m_walkstyle_banks.Length, false)
+                NewList("Hair", 0, false),
+                NewList("Eyebrows", 34, true),
+                NewList("Facial Hair", 29, true),
+                NewList("Chest Hair", 17, true),
+                NewList("Voice", m_voice_banks.Length, false),
+                NewList("Walk Style", m_walkstyle_banks.Length, false)
             };
             list_item_appearance_female = new UIMenuListItem[]
             {
-                NewList("Hair", list_item_appearance_male[0].Description, 0, false),
-                NewList("Eyebrows", list_item_appearance_male[1].Description, 34, true),
-                NewList("Blush", "Blush. 4/6 change the colour, with Space the opacity.", 7, true),
-                NewList("Voice", list_item_appearance_male[4].Description, f_voice_banks.Length, false),
-                NewList("Walk Style", list_item_appearance_male[5].Description, f_walkstyle_banks.Length, false)
+                NewList("Hair", 0, false),
+                NewList("Eyebrows", 34, true),
+                NewList("Blush", 7, true),
+                NewList("Voice", f_voice_banks.Length, false),
+                NewList("Walk Style", f_walkstyle_banks.Length, false)
             };
             list_item_appearance_both = new UIMenuListItem[]
             {
-                NewList("Skin Blemishes", "Skin blemishes. 4/6 with Space change the opacity.", 24, true),
-                NewList("Skin Aging", "Skin aging. 4/6 with Space change the opacity.", 15, true),
-                NewList("Skin Complexion", "Skin complexion. 4/6 with Space change the opacity.", 12, true),
-                NewList("Moles & Freckles", "Moles and freckles. 4/6 with Space change the opacity.", 18, true),
-                NewList("Skin Damage", "Sun damage. 4/6 with Space change the opacity.", 11, true),
-                NewList("Eye Color", "Eye colour.", 32, false),
-                NewList("Lipstick", "Lipstick. 4/6 change the colour, with Space the opacity.", 10, true),
-                NewList("Makeup", "Eye makeup. 4/6 with Space change the opacity.", 16, true)
+                NewList("Skin Blemishes", 24, true),
+                NewList("Skin Aging", 15, true),
+                NewList("Skin Complexion", 12, true),
+                NewList("Moles & Freckles", 18, true),
+                NewList("Skin Damage", 11, true),
+                NewList("Eye Color", 32, false),
+                NewList("Lipstick", 10, true),
+                NewList("Makeup", 16, true)
             };
 
             // Entering the heritage or appearance menu shows the player's face in it; changing the
@@ -271,7 +286,7 @@ namespace EUPMenu
         {
             bool male = EUPMenuScript.gender_index == 0;
             UIMenuListItem[] sex = male ? list_item_appearance_male : list_item_appearance_female;
-            sex[0].Items = NewList("", "", Functions.GetNumberOfCompDrawableVariations(PlayerPed, 2), false).Items;
+            sex[0].Items = NewList("", Functions.GetNumberOfCompDrawableVariations(PlayerPed, 2), false).Items;
             int hair = PlayerPed.GetDrawable(2).Model;
             int[] values = male
                 ? new int[] { hair, Overlay(2), Overlay(1), Overlay(10), current_appearance[14], current_appearance[18] }
@@ -299,15 +314,15 @@ namespace EUPMenu
         /// </summary>
         static void Reset()
         {
-            Array.Clear(facialFeatures_current, 0, 19);
+            facialFeatures_current = new FeatureValues();
             LoadColours(PlayerPed, new int[] { 0, 0, 0, 0, 0, 0, 0, 255 });
             LoadOpacities(PlayerPed, Enumerable.Repeat(1f, 11).ToArray());
             current_appearance[14] = current_appearance[15] = 0;
             current_appearance[18] = current_appearance[19] = -1;
         }
 
-        // A list of the numbers 1 to count, and "None" after them if none is set.
-        static UIMenuListItem NewList(string text, string description, int count, bool none) => new UIMenuListItem(text, description, Enumerable.Range(1, count).Select(i => (object)i.ToString()).Concat(none ? new object[] { "None" } : new object[0]).ToArray());
+        // A list of the numbers 0 to count - 1, and "None" after them if none is set.
+        static UIMenuListItem NewList(string text, int count, bool none) => new UIMenuListItem(text, "Select your character's " + text.ToLower() + ".", Enumerable.Range(0, count).Select(i => (object)i.ToString()).Concat(none ? new object[] { "None" } : new object[0]).ToArray());
 
         /// <summary>
         /// The guide drawings use the streamed texture dictionary eup_charactereditor.
