@@ -22,13 +22,13 @@ namespace EUPMenu
             List<object> face = new List<object> { female ? "Female" : "Male" };
             face.AddRange(GetHeritage(ped).Cast<object>());
             face.AddRange(feats.Select(x => (object)CharacterCreator.facialFeatures_current[(int)x]));
+            int[] s = ovrs.Select(x => GetOverlay(ped, (int)x)).ToArray();
             face.AddRange(new object[]
             {
                 ped.GetDrawable(2).Model, c[0], c[16],
-                GetOverlay(ped, 2), c[2], o[2], GetOverlay(ped, 1), c[3], o[3], GetOverlay(ped, 10), c[4], o[4],
-                GetOverlay(ped, 0), ov.BlemishesOpacity, GetOverlay(ped, 3), ov.AgingOpacity, GetOverlay(ped, 6), ov.ComplexionOpacity,
-                GetOverlay(ped, 9), ov.MolesFrecklesOpacity, GetOverlay(ped, 7), o[9], a[10], GetOverlay(ped, 4), ov.MakeUpOpacity,
-                GetOverlay(ped, 5), ov.BlushColor, ov.BlushOpacity, GetOverlay(ped, 8), ov.LipstickColor, ov.LipstickOpacity,
+                s[0], c[2], o[2], s[1], c[3], o[3], s[2], c[4], o[4],
+                s[3], ov.BlemishesOpacity, s[4], ov.AgingOpacity, s[5], ov.ComplexionOpacity, s[6], ov.MolesFrecklesOpacity, s[7], o[9],
+                a[10], s[8], ov.MakeUpOpacity, s[9], ov.BlushColor, ov.BlushOpacity, s[10], ov.LipstickColor, ov.LipstickOpacity,
                 Bank(female ? CharacterCreator.f_voice_banks : CharacterCreator.m_voice_banks, a[female ? 15 : 14]),
                 Bank(female ? CharacterCreator.f_walkstyle_banks : CharacterCreator.m_walkstyle_banks, a[female ? 19 : 18])
             });
