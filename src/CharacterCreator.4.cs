@@ -16,9 +16,8 @@ namespace EUPMenu
         internal static UIMenuItem[] ps_menu;                          //Heritage, features and appearance items.
         static UIMenu menu_create;                                     //Create New Character.
 
-        // The creator's state. GetFace saves it and the Load methods set it from a saved
-        // character. Colours, opacities and styles are kept in the slots the appearance items use;
-        // 255 is none.
+        // The creator's state of what the game does not tell: GetFace saves it and the Load methods
+        // set it from a saved character. Slots as the appearance items use them; 255 is none.
         internal static FeatureValues facialFeatures_current = new FeatureValues();
         internal static int[] current_appearance_colors = new int[18];
         internal static int[] current_appearance = new int[20];
@@ -57,7 +56,7 @@ namespace EUPMenu
         }
 
         /// <summary>
-        /// The overlays of the appearance menu that have no list of their own.
+        /// The skin overlays, makeup, blush and lipstick of the appearance menu.
         /// </summary>
         internal class Overlays
         {
@@ -70,12 +69,8 @@ namespace EUPMenu
         /// </summary>
         public static void Initialize(MenuPool pool, UIMenu create, UIMenu edit)
         {
-            menu_ps_heritage = new UIMenu("", "~b~HERITAGE");
-            menu_ps_features = new UIMenu("", "~b~FEATURES");
-            menu_ps_appearance = new UIMenu("", "~b~APPEARANCE");
-            pool.Add(menu_ps_heritage);
-            pool.Add(menu_ps_features);
-            pool.Add(menu_ps_appearance);
+            foreach (UIMenu menu in new UIMenu[] { menu_ps_heritage = new UIMenu("", "~b~HERITAGE"), menu_ps_features = new UIMenu("", "~b~FEATURES"), menu_ps_appearance = new UIMenu("", "~b~APPEARANCE") })
+                pool.Add(menu);
 
             ps_menu = new UIMenuItem[]
             {
