@@ -23,13 +23,18 @@ namespace EUPMenu
         private static List<dynamic> badge_id_list;                             //"top:decal:component:drawable:texture" of each badge.
 
         /// <summary>
-        /// Runs every frame: menu input, the input device, the player's ped and the toggle key.
+        /// Runs every frame: the input device, the player's ped, the toggle key and the menus.
         /// </summary>
         public static void Process(object sender, GraphicsEventArgs e)
         {
-            menu_pool.ProcessMenus();
-
             UsingController = GetControllerInUse();
+
+            // The texture keys step the texture of the list selected in an outfit menu.
+            UIMenu outfit_menu = menu_wardrobe_create.Visible ? menu_wardrobe_create : menu_wardrobe_edit;
+            bool prev_tex = Game.IsKeyDown(System.Windows.Forms.Keys.NumPad4) || Game.IsControllerButtonDown(ControllerButtons.LeftShoulder);
+            bool next_tex = Game.IsKeyDown(System.Windows.Forms.Keys.NumPad6) || Game.IsControllerButtonDown(ControllerButtons.RightShoulder);
+            if (outfit_menu.Visible && (prev_tex || next_tex))
+                OnTextureChanged(outfit_menu, outfit_menu.MenuItems[outfit_menu.CurrentSelection], next_tex);
 
             if (_storedPlayerPed != Globals.PlayerPed)
             {
@@ -50,6 +55,8 @@ namespace EUPMenu
                     menu_main.Visible = true;
                 }
             }
+
+            menu_pool.ProcessMenus();
         }
 
         /// <summary>

@@ -24,7 +24,7 @@ namespace EUPMenu.Tests
         public void AFileVersionMustBeAtLeastTheMinimum()
         {
             // The stand-in host carries 0.37.885.6928; a file without a version never passes.
-            FileVersionInfo hook = FileVersionInfo.GetVersionInfo(Path.Combine(Path.GetDirectoryName(typeof(StartTests).Assembly.Location), "RAGEPluginHook.exe"));
+            FileVersionInfo hook = FileVersionInfo.GetVersionInfo(Path.Combine(GameRun.Bin, "RAGEPluginHook.exe"));
             string plain = Path.GetTempFileName();
 
             Assert.True(Functions.IsFileMinimumVersion(hook, "0.37.885.6928"));
@@ -73,6 +73,20 @@ namespace EUPMenu.Tests
             Assert.Contains("[menu] > EUP - Serve & Rescue", output);
             Assert.DoesNotContain("(disabled)", output);
             Assert.DoesNotContain("[notification]", output);
+        }
+
+        [Fact]
+        public void TheToggleNeedsItsModifierOnKeyboardAndController()
+        {
+            var run = new GameRun();
+            run.Write("Plugins/EUP/settings.ini", "[SETTINGS]\nMenuToggle=F7\nMenuToggleModifier=LControlKey\nMenuToggleController=DPadDown\nMenuToggleControllerModifier=RightShoulder\nDefaultCharacter=\n");
+
+            Assert.DoesNotContain("[menu]", run.Run("F7", "pad DPadDown"));
+            string output = run.Run("LControlKey+F7", "wait 2", "pad RightShoulder+DPadDown");
+
+            Assert.Contains("[help] Press ~b~LControlKey + F7~s~ to open the EUP Menu.", output);
+            Assert.Contains("[menu] > Characters", output);
+            Assert.EndsWith("[menu] (closed)", output.TrimEnd());
         }
     }
 }
