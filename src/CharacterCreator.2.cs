@@ -399,7 +399,7 @@ namespace EUPMenu
                 else
                     current_overlays.Complexion = list_item_appearance_both[2].Index;
 
-                drawAppearanceControls(true, false, 0, current_overlays.ComplexionOpacity * 100, "");
+                drawAppearanceControls(true, false, 0, current_appearance_opacity[7] * 100, "");
             }
 
             if (list_item_appearance_both[3].Selected)
@@ -538,7 +538,7 @@ namespace EUPMenu
                 else
                     current_overlays.Blush = list_item_appearance_female[2].Index;
 
-                drawAppearanceControls(true, true, current_overlays.BlushColor, current_overlays.BlushOpacity * 100, "blusher");
+                drawAppearanceControls(true, true, current_appearance_colors[12], current_appearance_opacity[12] * 100, "blusher");
             }
 
             if (list_item_appearance_both[7].Selected)
@@ -563,7 +563,7 @@ namespace EUPMenu
                 else
                     current_overlays.MakeUp = list_item_appearance_both[7].Index;
 
-                drawAppearanceControls(true, false, 0, current_overlays.MakeUpOpacity * 100, "");
+                drawAppearanceControls(true, false, 0, current_appearance_opacity[13] * 100, "");
             }
 
             if (list_item_appearance_male[4].Selected)
