@@ -48,6 +48,7 @@ namespace EUPMenu
                 else
                 {
                     menu_main.Visible = true;
+                    LoadDefaultCharacter();
                 }
             }
         }

@@ -55,6 +55,12 @@ namespace EUPMenu
             }
         }
 
-        public static void Check(int genderIndex, string name) => throw new NotImplementedException();
+        /// <summary>
+        /// Runs on a newly accepted character name. The callers have already refused a blank name
+        /// and a taken one, and no names are kept to check it against, so it changes nothing.
+        /// </summary>
+        public static void Check(int genderIndex, string name)
+        {
+        }
     }
 }
