@@ -53,6 +53,7 @@ namespace EUPMenu
                 else
                 {
                     menu_main.Visible = true;
+                    LoadDefaultCharacter();
                 }
             }
 
