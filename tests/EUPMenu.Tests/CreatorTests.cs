@@ -9,8 +9,9 @@ namespace EUPMenu.Tests
     {
         const string Ped = "(Ped:0x705E61F2, ";
 
-        // Into Create Character, on its first item: Name, Sex, Heritage, Features, Appearance.
-        static string RunCreator(GameRun run, params string[] input) => run.Run(new[] { "F7", "Return", "Down", "Return", "wait 3" }.Concat(input).ToArray());
+        // Into Create Character (the cursor opens on it while there is no character), on its first
+        // item: Name, Sex, Heritage, Features, Appearance.
+        static string RunCreator(GameRun run, params string[] input) => run.Run(new[] { "F7", "Return", "Return", "wait 3" }.Concat(input).ToArray());
 
         [Fact]
         public void TheCreatorsChoicesAreSavedAndShownWhenTheCharacterIsEdited()
