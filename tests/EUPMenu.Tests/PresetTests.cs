@@ -38,7 +38,7 @@ namespace EUPMenu.Tests
                 .Concat(new[] { 0, 1, 2, 6 }.Select(x => $"[native] CLEAR_PED_PROP({Male}, {x})"))), output);
             Assert.Contains($"SET_PED_PROP_INDEX({Male}, 0, 2, 0, true)", output);
             Assert.Contains("[menu]   LSPD Class A\n[menu] > LSPD Class B [Race]", output);
-            Assert.Single(output.Split('\n').Where(x => x.StartsWith("[model]")));
+            Assert.Single(output.Split('\n'), x => x.StartsWith("[model]"));
             // Hat on, the first entry clears it, a mask; badges and extras of the worn top 32.
             Assert.Contains($"[native] SET_PED_PROP_INDEX({Male}, 0, 9, 0, 0)\n[menu] ===== ACCESSORIES", output);
             Assert.Contains($"[native] CLEAR_PED_PROP({Male}, 0)\n[menu] ===== ACCESSORIES", output);
