@@ -148,26 +148,6 @@ namespace RAGENativeUI
         }
 
         /// <summary>
-        /// Removes one item; the cursor stays on the item it was on (or the last item if that one
-        /// was removed from the end). Bindings in Children are kept.
-        /// </summary>
-        public void RemoveItemAt(int index)
-        {
-            UIMenuItem item = MenuItems[index];
-            MenuItems.RemoveAt(index);
-            Release(item);
-            if (index < _currentSelection)
-            {
-                _currentSelection--;
-            }
-            if (_currentSelection >= MenuItems.Count)
-            {
-                _currentSelection = MenuItems.Count == 0 ? 0 : MenuItems.Count - 1;
-            }
-            UpdateSelected();
-        }
-
-        /// <summary>
         /// Puts the cursor on the first item.
         /// </summary>
         public void RefreshIndex()
@@ -184,26 +164,6 @@ namespace RAGENativeUI
             Children[itemToBindTo] = menuToBind;
             menuToBind.ParentMenu = this;
             menuToBind.ParentItem = itemToBindTo;
-        }
-
-        /// <summary>
-        /// Removes the binding of the item; if the child still points back at it, its ParentMenu and
-        /// ParentItem are cleared. Returns false if the item had no binding.
-        /// </summary>
-        public bool ReleaseMenuFromItem(UIMenuItem releaseFrom)
-        {
-            UIMenu child;
-            if (!Children.TryGetValue(releaseFrom, out child))
-            {
-                return false;
-            }
-            Children.Remove(releaseFrom);
-            if (child.ParentMenu == this && child.ParentItem == releaseFrom)
-            {
-                child.ParentMenu = null;
-                child.ParentItem = null;
-            }
-            return true;
         }
 
         public void AddInstructionalButton(InstructionalButton button)

@@ -73,11 +73,6 @@ namespace Rage
             Current().Pause(_frame + Math.Max(1, ms / MillisecondsPerFrame));
         }
 
-        public static void Sleep(int ms)
-        {
-            Wait(ms);
-        }
-
         public static void Hibernate()
         {
             GameFiber fiber = Current();

@@ -108,25 +108,5 @@ namespace Rage.Native
         {
             return new NativeArgument(value);
         }
-
-        public static implicit operator NativeArgument(uint value)
-        {
-            return new NativeArgument(value);
-        }
-
-        public static implicit operator NativeArgument(float value)
-        {
-            return new NativeArgument(value);
-        }
-
-        public static implicit operator NativeArgument(bool value)
-        {
-            return new NativeArgument(value);
-        }
-
-        public static implicit operator NativeArgument(string value)
-        {
-            return new NativeArgument(value);
-        }
     }
 }

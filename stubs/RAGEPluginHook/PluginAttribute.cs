@@ -15,13 +15,9 @@ namespace Rage.Attributes
 
         public string Description { get; set; }
 
-        public string Author { get; set; }
-
         /// <summary>
         /// "Namespace.Class.Method" of a static method without parameters.
         /// </summary>
         public string EntryPoint { get; set; }
-
-        public bool PrefersSingleInstance { get; set; }
     }
 }
