@@ -339,9 +339,8 @@ namespace EUPMenu
                         current_overlays.BlemishesOpacity -= 0.005f;
                 }
 
-                // An index of 25 or more is set back to 24 and stored as 255. So the threshold and
-                // the clamp value differ by one here.
-                if (list_item_appearance_both[0].Index >= 25)
+                // The last entry, 24, is None and is stored as 255.
+                if (list_item_appearance_both[0].Index >= 24)
                 {
                     list_item_appearance_both[0].Index = 24;
                     // The skin overlay items only update current_overlays in this method. No

@@ -21,7 +21,7 @@ namespace EUPMenu.Tests
                 "Down", "", "Down", "Return", "Right", "Down", "", "Down", "Right", "Back",
                 "Down", "Return", "hold NumPad8 3", "Back",
                 "Down", "Return", "Right", "NumPad6", "Down", "Right", "hold Space+NumPad4 2",
-                "Up", "", "Up", "", "Up", "Right", "Down", "Right", "Back",
+                "Down", "", "Down", "", "Down", "", "Up", "", "Up", "", "Up", "", "Up", "", "Up", "", "Up", "Right", "Down", "Right", "Back",
                 "Down", "", "Down", "Return", "wait 3");
 
             Assert.Contains("[native] SET_PED_HEAD_BLEND_DATA" + Ped + "1, 0, 0, 1, 0, 0, 0.51, 0.5, 0, false)", output);
@@ -32,7 +32,7 @@ namespace EUPMenu.Tests
             Assert.Contains("[native] SET_AMBIENT_VOICE_NAME" + Ped + "\"A_M_Y_BUSINESS_01_WHITE_FULL_01\")", output);
             Assert.Contains("[native] SET_PED_MOVEMENT_CLIPSET" + Ped + "\"move_m@confident\", 1)", output);
             string[] ini = run.File("Plugins/EUP/characters.ini").Split('\n');
-            foreach (string line in new[] { "Parent1=1", "Parent2=0", "Shape=51", "Skin=50", "BrowHeight=-3", "HairStyle=1", "HairColor=1", "HairHighlightColor=255", "Eyebrow=0", "EyebrowOpacity=99", "Beard=255", "Voice=A_M_Y_BUSINESS_01_WHITE_FULL_01", "Walkstyle=move_m@confident" })
+            foreach (string line in new[] { "Parent1=1", "Parent2=0", "Shape=51", "Skin=50", "BrowHeight=-3", "HairStyle=1", "HairColor=1", "HairHighlightColor=255", "Eyebrow=0", "EyebrowOpacity=99", "Beard=255", "SkinBlemishes=255", "Voice=A_M_Y_BUSINESS_01_WHITE_FULL_01", "Walkstyle=move_m@confident" })
                 Assert.Contains(line, ini);
 
             // Alice, then Edit Character: Heritage and Appearance.
