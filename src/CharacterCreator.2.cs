@@ -66,25 +66,26 @@ namespace EUPMenu
                         current_appearance_colors[16]--;
                 }
 
-                // Holding both shoulders (or both numpad keys) toggles highlights. The if/else
-                // chain above has already treated the same press as a single right press and
-                // stepped the base colour up. The decrement at the end of this block undoes that
-                // step. For example, 10 goes to 11 above and back to 10 here, and 47 wraps to 0
-                // and back to 47.
+                // Holding both shoulders (or both numpad keys) toggles highlights. Without the
+                // modifier, the if/else chain above has already treated the same press as a
+                // single right press and stepped the base colour up. The decrement at the start of
+                // this block undoes that step before the highlight copies the base. For example,
+                // 10 goes to 11 above and back to 10 here, and 47 wraps to 0 and back to 47. With
+                // the modifier, the chain stepped the highlight instead, so nothing is undone.
                 if (Game.IsKeyDown(Keys.NumPad4) && Game.IsKeyDown(Keys.NumPad6) || Game.IsControllerButtonDown(ControllerButtons.LeftShoulder) && Game.IsControllerButtonDown(ControllerButtons.RightShoulder))
                 {
+                    // This must stay in step with the wrap rule in the increment branch. Otherwise
+                    // the toggle would leave the base colour one step off.
+                    if (!right && current_appearance_colors[0] == 0) current_appearance_colors[0] = 47;
+                    else if (!right)
+                        current_appearance_colors[0]--;
+
                     enableHighlights = !enableHighlights;
                     if (enableHighlights)
                     {
                         current_appearance_colors[16] = current_appearance_colors[0];
                     }
                     else current_appearance_colors[16] = 255;
-
-                    // This must stay in step with the wrap rule in the increment branch. Otherwise
-                    // the toggle would leave the base colour one step off.
-                    if (current_appearance_colors[0] == 0) current_appearance_colors[0] = 47;
-                    else
-                        current_appearance_colors[0]--;
                 }
                 // The native below reads slots 1 and 17, not 0 and 16. This call runs first so
                 // that any values it sets there reflect this tick's changes.
@@ -128,16 +129,16 @@ namespace EUPMenu
 
                 if (Game.IsKeyDown(Keys.NumPad4) && Game.IsKeyDown(Keys.NumPad6) || Game.IsControllerButtonDown(ControllerButtons.LeftShoulder) && Game.IsControllerButtonDown(ControllerButtons.RightShoulder))
                 {
+                    if (!right && current_appearance_colors[0] == 0) current_appearance_colors[0] = 47;
+                    else if (!right)
+                        current_appearance_colors[0]--;
+
                     enableHighlights = !enableHighlights;
                     if (enableHighlights)
                     {
                         current_appearance_colors[16] = current_appearance_colors[0];
                     }
                     else current_appearance_colors[16] = 255;
-
-                    if (current_appearance_colors[0] == 0) current_appearance_colors[0] = 47;
-                    else
-                        current_appearance_colors[0]--;
                 }
                 GetCorrectHairColor();
 
@@ -398,7 +399,7 @@ namespace EUPMenu
                 else
                     current_overlays.Complexion = list_item_appearance_both[2].Index;
 
-                drawAppearanceControls(true, false, 0, current_appearance_opacity[7] * 100, "");
+                drawAppearanceControls(true, false, 0, current_overlays.ComplexionOpacity * 100, "");
             }
 
             if (list_item_appearance_both[3].Selected)
@@ -537,7 +538,7 @@ namespace EUPMenu
                 else
                     current_overlays.Blush = list_item_appearance_female[2].Index;
 
-                drawAppearanceControls(true, true, current_appearance_colors[12], current_appearance_opacity[12] * 100, "blusher");
+                drawAppearanceControls(true, true, current_overlays.BlushColor, current_overlays.BlushOpacity * 100, "blusher");
             }
 
             if (list_item_appearance_both[7].Selected)
@@ -562,7 +563,7 @@ namespace EUPMenu
                 else
                     current_overlays.MakeUp = list_item_appearance_both[7].Index;
 
-                drawAppearanceControls(true, false, 0, current_appearance_opacity[13] * 100, "");
+                drawAppearanceControls(true, false, 0, current_overlays.MakeUpOpacity * 100, "");
             }
 
             if (list_item_appearance_male[4].Selected)

@@ -472,7 +472,7 @@ namespace EUPMenu
         /// </summary>
         public static void ConvertCharacterEntryToCheck()
         {
-            StreamWriter sr = new StreamWriter("C:\\Users\\jdoe\\Desktop\\checks.txt");
+            StreamWriter sr = new StreamWriter("checks.txt");
             string[] sectionNames = characters_ini.GetSectionNames();
 
             foreach (string section in sectionNames)
@@ -524,7 +524,7 @@ namespace EUPMenu
                         XElement name = new XElement("Name");
                         XElement ids = new XElement("Item");
                         name.Value = label;
-                        ids.SetAttributeValue("prop", 0);
+                        ids.SetAttributeValue("prop", 1);
                         // Written 1-based to match the data-file convention, where the reader
                         // subtracts 1.
                         ids.SetAttributeValue("model", i + 1);

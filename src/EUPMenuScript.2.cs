@@ -46,12 +46,12 @@ namespace EUPMenu
                     int count = Functions.GetNumberOfPropTextureVariations(player_ped, id, emi.Index - 1);
 
                     // Wraps in both directions within 1..count. With count 4, stepping past 4
-                    // gives 1 and stepping below 1 gives 4. If count is 0, a forward step lands on
-                    // 1 and is then applied as texture 0.
+                    // gives 1 and stepping below 1 gives 4. If count is 0, either step lands on 1
+                    // and is then applied as texture 0.
                     if (emi.GetTexture() > count)
                         emi.SetTexture(1);
                     else if (emi.GetTexture() < 1)
-                        emi.SetTexture(count);
+                        emi.SetTexture(Math.Max(count, 1));
 
                     // The stored texture is 1-based, so one is subtracted for the native call:
                     // texture 3 is sent as 2.
@@ -98,7 +98,7 @@ namespace EUPMenu
                     if (emi.GetTexture() > count)
                         emi.SetTexture(1);
                     else if (emi.GetTexture() < 1)
-                        emi.SetTexture(count);
+                        emi.SetTexture(Math.Max(count, 1));
 
                     // The last argument is passed as 0 on every texture change.
                     NativeFunction.Natives.SetPedComponentVariation(player_ped, id, emi.Index, emi.GetTexture() - 1, 0);

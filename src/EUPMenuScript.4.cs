@@ -118,11 +118,12 @@ namespace EUPMenu
                         }
                         IntPtr ptr = NativeFunction.CallByName<IntPtr>("GET_ONSCREEN_KEYBOARD_RESULT");
                         string result = Marshal.PtrToStringAnsi(ptr);
-                        // Blank or cancelled input leaves everything unchanged. A name already
-                        // used as a character key is refused so an existing entry is not
-                        // overwritten.
+                        // Blank or cancelled input leaves everything unchanged. The name is trimmed,
+                        // and a name already used as a character key is refused so an existing
+                        // entry is not overwritten.
                         if (!string.IsNullOrWhiteSpace(result))
                         {
+                            result = result.Trim();
                             if (Configs.chars.ContainsKey(result))
                             {
                                 Game.DisplaySubtitle("A character with that name already exists.\nPlease choose a different name.", 5000);

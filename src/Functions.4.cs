@@ -84,7 +84,7 @@ namespace EUPMenu
 
         public static void SetHairColours(int colour, int highlight)
         {
-            NativeFunction.CallByHash<int>((ulong) NativeHashes._SET_PED_HAIR_COLOR, colour, highlight);
+            NativeFunction.CallByHash<int>((ulong) NativeHashes._SET_PED_HAIR_COLOR, Game.LocalPlayer.Character, colour, highlight);
         }
 
         /// <summary>
@@ -131,8 +131,8 @@ namespace EUPMenu
             // x and y are percentages; 50 becomes 0.5.
             var pos = new PointF(x / 100.0f, y / 100.0f);
 
-            NativeFunction.CallByHash<uint>((ulong) NativeHashes._SET_SCREEN_DRAW_POSITION, (int) pos.X,
-                (int) pos.Y);
+            NativeFunction.CallByHash<uint>((ulong) NativeHashes._SET_SCREEN_DRAW_POSITION, pos.X,
+                pos.Y);
             // Aspect ratio as double, e.g. 1920/1080 gives about 1.78; without the cast, integer
             // division would give 1.
             NativeFunction.CallByHash<uint>((ulong) NativeHashes._SCREEN_DRAW_POSITION_RATIO,

@@ -8,7 +8,7 @@ namespace EUPMenu
         {
             float x = vector.X + radius * (float)System.Math.Cos(angle * System.Math.PI / 180.0);
             float y = vector.Y - radius * (float)System.Math.Sin(angle * System.Math.PI / 180.0);
-            float z = 0.0f;
+            float z = vector.Z;
 
             return new Vector3(x, y, z);
         }

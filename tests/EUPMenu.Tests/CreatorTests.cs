@@ -61,10 +61,10 @@ namespace EUPMenu.Tests
             string output = RunCreator(new GameRun(), "Down", "", "Down", "", "Down", "", "Down", "Return",
                 "NumPad4", "", "NumPad6", "", "NumPad4+NumPad6", "", "Space+NumPad4");
 
-            // 0 steps back to 47 and on to 0; turning highlights on copies the colour it
-            // stepped to, and Space steps the highlight alone.
+            // 0 steps back to 47 and on to 0; turning highlights on copies the colour itself,
+            // and Space steps the highlight alone.
             string[] colours = output.Split('\n').Where(l => l.StartsWith("[native] _SET_PED_HAIR_COLOR")).Select(l => l.Substring(45).Trim()).ToArray();
-            Assert.Equal(new[] { "0, 0)", "47, 47)", "0, 0)", "0, 1)", "0, 0)" }, colours.Where((c, i) => i == 0 || c != colours[i - 1]));
+            Assert.Equal(new[] { "0, 0)", "47, 47)", "0, 0)", "0, 47)" }, colours.Where((c, i) => i == 0 || c != colours[i - 1]));
         }
 
         [Fact]
