@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using Microsoft.Win32;
-using Ped = Rage.Ped;
 using Rage;
 using Rage.Attributes;
 using Rage.Native;

@@ -197,22 +197,22 @@ namespace EUPMenu
 
         // The Load methods set the creator's state to a saved character's values that the game
         // does not tell: SetFace has put the rest on the player.
-        public static void LoadFeature(EUPPed ped, Features feature, float value) => facialFeatures_current[(int)feature] = value;
+        public static void LoadFeature(Ped ped, Features feature, float value) => facialFeatures_current[(int)feature] = value;
 
-        public static void LoadVoice(EUPPed ped, string voice)
+        public static void LoadVoice(Ped ped, string voice)
         {
             NativeFunction.Natives.x6C8065A3B780185B(ped, voice);
             current_appearance[IsFemale(ped) ? 15 : 14] = Array.IndexOf(IsFemale(ped) ? f_voice_banks : m_voice_banks, voice);
         }
 
-        public static void LoadWalkstyle(EUPPed ped, string walkstyle)
+        public static void LoadWalkstyle(Ped ped, string walkstyle)
         {
             NativeFunction.Natives.xAF8A94EDE7712BEF(ped, walkstyle, 1.0f);
             current_appearance[IsFemale(ped) ? 19 : 18] = Array.IndexOf(IsFemale(ped) ? f_walkstyle_banks : m_walkstyle_banks, walkstyle);
         }
 
         // -1 is no walk style.
-        public static void ResetWalkstyle(EUPPed ped)
+        public static void ResetWalkstyle(Ped ped)
         {
             NativeFunction.Natives.xAA74EC0CB0AAEA2C(ped, 0.0f);
             current_appearance[IsFemale(ped) ? 19 : 18] = -1;
@@ -222,7 +222,7 @@ namespace EUPMenu
         /// Hair, eyebrow, facial hair, chest hair, blush, lipstick and eye colour, and the hair
         /// highlight (255 none).
         /// </summary>
-        public static void LoadColours(EUPPed ped, int[] colours)
+        public static void LoadColours(Ped ped, int[] colours)
         {
             current_appearance_colors[0] = colours[0];
             current_appearance_colors[2] = colours[1];
@@ -239,7 +239,7 @@ namespace EUPMenu
         /// Eyebrow, facial hair, chest hair, blemishes, aging, complexion, moles and freckles, sun
         /// damage, makeup, blush and lipstick opacity.
         /// </summary>
-        public static void LoadOpacities(EUPPed ped, float[] opacities)
+        public static void LoadOpacities(Ped ped, float[] opacities)
         {
             current_appearance_opacity[2] = opacities[0];
             current_appearance_opacity[3] = opacities[1];
@@ -254,7 +254,7 @@ namespace EUPMenu
             current_overlays.LipstickOpacity = opacities[10];
         }
 
-        internal static bool IsFemale(EUPPed ped) => ped.Model.Hash == 0x9C9EFFD8;
+        internal static bool IsFemale(Ped ped) => ped.Model.Hash == 0x9C9EFFD8;
 
         /// <summary>
         /// Sets the player's parents and mixes from the heritage lists.

@@ -21,7 +21,7 @@ namespace EUPMenu
         /// <summary>
         /// Captures whatever the ped is currently wearing in the given component.
         /// </summary>
-        public Drawable(EUPPed ped, int comp)
+        public Drawable(Ped ped, int comp)
         {
             _comp = comp;
             ped.GetDrawableInfo(comp, out _model, out _texture, out _palette);

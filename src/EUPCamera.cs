@@ -16,39 +16,39 @@ namespace EUPMenu
             _cam = new Camera(false);
         }
 
-        public void PointAtFace(EUPPed ped)
+        public void PointAtFace(Ped ped)
         {
             // Each framing pairs a bone with a camera offset relative to the player character, not
             // to the ped being aimed at.
             PointAtPedBone(ped, (PedBoneId)31086, new Vector3(0f, 0.5f, 0.7f));
         }
 
-        public void PointAtBadge(EUPPed ped)
+        public void PointAtBadge(Ped ped)
         {
             PointAtPedBone(ped, (PedBoneId)28252, new Vector3(0.55f, 0.3f, 0.55f));
         }
 
-        public void PointAtChest(EUPPed ped)
+        public void PointAtChest(Ped ped)
         {
             PointAtPedBone(ped, (PedBoneId)39317, new Vector3(0f, 0.8f, 0.8f));
         }
 
-        public void PointAtBody(EUPPed ped)
+        public void PointAtBody(Ped ped)
         {
             PointAtPedBone(ped, (PedBoneId)24818, new Vector3(0f, 0.8f, 0.5f));
         }
 
-        public void PointAtStripes(EUPPed ped)
+        public void PointAtStripes(Ped ped)
         {
             PointAtPedBone(ped, (PedBoneId)61163, new Vector3(-0.55f, 0.5f, 0.3f));
         }
 
-        public void PointAtBelt(EUPPed ped)
+        public void PointAtBelt(Ped ped)
         {
             PointAtPedBone(ped, (PedBoneId)11816, new Vector3(0f, 0.45f, 0f));
         }
 
-        public void PointAtPlayer(EUPPed ped)
+        public void PointAtPlayer(Ped ped)
         {
             // Places the camera 2.88 units from the ped at an angle tied to its heading, then
             // lifts it 0.7 above the ped's origin.
@@ -60,7 +60,7 @@ namespace EUPMenu
             PointAtCoords(ped.Position);
         }
 
-        public void EnableClothingCam(EUPPed ped)
+        public void EnableClothingCam(Ped ped)
         {
             // Camera sits 1.5 units in front of the player and looks back at them.
             var pedPos = Globals.PlayerPed.GetOffsetPosition(new Vector3(0f, 1.5f, 0f));
@@ -124,7 +124,7 @@ namespace EUPMenu
             }
         }
 
-        private void PointAtPedBone(EUPPed ped, int boneIndex, Vector3 offset)
+        private void PointAtPedBone(Ped ped, int boneIndex, Vector3 offset)
         {
             if (Globals.PlayerPed.CurrentVehicle != null && !CanActivateInVehicle)
                 return;
@@ -148,7 +148,7 @@ namespace EUPMenu
             }
         }
 
-        private void PointAtPedBone(EUPPed ped, PedBoneId boneId, Vector3 offset)
+        private void PointAtPedBone(Ped ped, PedBoneId boneId, Vector3 offset)
         {
             PointAtPedBone(ped, (int) boneId, offset);
         }

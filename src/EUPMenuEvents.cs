@@ -1,3 +1,4 @@
+using Rage;
 using RAGENativeUI;
 using RAGENativeUI.Elements;
 
@@ -8,5 +9,5 @@ namespace EUPMenu
     /// </summary>
     internal delegate void TextureChangedEvent(UIMenu sender, UIMenuItem item, bool next);
 
-    internal delegate void PlayerPedChangedEvent(EUPPed ped);
+    internal delegate void PlayerPedChangedEvent(Ped ped);
 }

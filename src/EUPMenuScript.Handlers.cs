@@ -20,7 +20,7 @@ namespace EUPMenu
             {
                 EUPMenuListItem emi = (EUPMenuListItem)item;
 
-                EUPPed player_ped = Globals.PlayerPed;
+                Ped player_ped = Globals.PlayerPed;
 
                 // For prop items, list index 0 is excluded here and also fails the component
                 // branch below, so that entry changes nothing.
@@ -297,7 +297,7 @@ namespace EUPMenu
                     outfit_delete.ResetConfirmation();
                 }
 
-                EUPPed player_ped = (EUPPed)Rage.Game.LocalPlayer.Character;
+                Ped player_ped = Rage.Game.LocalPlayer.Character;
 
                 // Only indices 1–3, 5, 6 and 8 keep the camera active; any other index turns it
                 // off.

@@ -60,11 +60,11 @@ namespace EUPMenu
                 // Applying a preset uniform drops the wardrobe selection, so Edit in the wardrobe
                 // no longer refers to an outfit that is not being worn.
                 if (SelectedOutfit != null) { SelectedOutfit = null; }
-                EUPPed ped = (EUPPed)Game.LocalPlayer.Character;
+                Ped ped = Game.LocalPlayer.Character;
                 // The preset is found by its display text. FindIndex returns -1 when no name
                 // matches.
                 int hc = Configs.uni_names.FindIndex(x => x == item.Text);
-                SetApparelByPresets((EUPPed)Game.LocalPlayer.Character, hc);
+                SetApparelByPresets(ped, hc);
             }
             else if (sender == menu_chars) // Character selection. Character creation and edit overhaul.
             {
@@ -349,7 +349,7 @@ namespace EUPMenu
                         menu_wardrobe.RefreshIndex();
                         // The outfit is saved from the apparel the ped is wearing now, into the
                         // wardrobe that matches its model.
-                        EUPPed ped = (EUPPed)Game.LocalPlayer.Character;
+                        Ped ped = Game.LocalPlayer.Character;
                         if (ped.Model.Hash == (uint)MPModels.MaleFreemode)
                             AddOutfit(Configs.wardrobe_m, outfit_name.Text.Substring(6), Functions.GetApparel(ped));
                         else
@@ -361,7 +361,7 @@ namespace EUPMenu
                 else if (item == outfit_edit)
                 {
                     string new_name = outfit_name.Text.Substring(6);
-                    EUPPed ped = (EUPPed)Game.LocalPlayer.Character;
+                    Ped ped = Game.LocalPlayer.Character;
                     // The key is renamed before EditOutfit so the edit writes to the entry under
                     // new_name.
                     if (old_outfit_name != new_name)
@@ -389,7 +389,7 @@ namespace EUPMenu
                     else
                     {
                         menu_wardrobe.RefreshIndex();
-                        EUPPed ped = (EUPPed)Game.LocalPlayer.Character;
+                        Ped ped = Game.LocalPlayer.Character;
                         // old_outfit_name was captured when Edit was chosen, so the outfit deleted
                         // is the one opened, whatever the label shows.
                         if (ped.Model.Hash == (uint)MPModels.MaleFreemode)

@@ -881,9 +881,9 @@ namespace EUPMenu
             // drawable.
             if (sender == menu_wardrobe_create || sender == menu_wardrobe_edit)
             {
-                // The cast assumes the character converts to EUPPed and the list item is an
-                // EUPMenuListItem; if a cast fails an exception is thrown and nothing is applied.
-                var Player = (EUPPed)Game.LocalPlayer.Character;
+                // The cast assumes the list item is an EUPMenuListItem; if the cast fails an
+                // exception is thrown and nothing is applied.
+                var Player = Game.LocalPlayer.Character;
                 int item_index = list.Index;
                 var EList = (EUPMenuListItem)list;
                 // Prop lists are offset by one: index 0 means none, and index n selects prop

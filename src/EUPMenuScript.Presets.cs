@@ -61,7 +61,7 @@ namespace EUPMenu
         /// gender_index, and the ids then land on the final ped. Runs on its own GameFiber because
         /// the model change must not block the menu.
         /// </summary>
-        public static void SetApparelByPresets(EUPPed ped, int presetIndex)
+        public static void SetApparelByPresets(Ped ped, int presetIndex)
         {
             // -1: the item's text is not a preset name (ItemSelectHandler's FindIndex).
             if (presetIndex == -1) { return; }

@@ -67,7 +67,7 @@ namespace EUPMenu
         /// </summary>
         private static void SetupOutfitMenu(UIMenu menu, params UIMenuItem[] buttons)
         {
-            EUPPed ped = Globals.PlayerPed;
+            Ped ped = Globals.PlayerPed;
             List<string> apparel = Functions.GetApparel(ped);
             EUPMenuListItem[] lists = new EUPMenuListItem[apparel.Count];
             menu.Clear();

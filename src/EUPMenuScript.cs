@@ -8,8 +8,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
-using WinSystemFile = System.IO.File;
-using RGBAColour = System.Drawing.Color;
 
 namespace EUPMenu
 {
@@ -77,8 +75,8 @@ namespace EUPMenu
         private static EUPMenuListItem w_top;
         private static UIMenuCheckboxItem char_default;                          //Spawning character basis.
 
-        private static RGBAColour highlight_col;                                 //Highlighted highlight coloour.
-        private static RGBAColour normal_col;                                    //Normal highlight colour.
+        private static Color highlight_col;                                 //Highlighted highlight coloour.
+        private static Color normal_col;                                    //Normal highlight colour.
 
         private static MenuPool menu_pool;
 
@@ -99,7 +97,7 @@ namespace EUPMenu
 
         private static string currAddon;
         private static string currDept;
-        private static EUPPed _storedPlayerPed;
+        private static Ped _storedPlayerPed;
         private static Marker eupMarker;
         private static Scaleform menuGlare;
 
@@ -278,7 +276,7 @@ namespace EUPMenu
             {
                 item.BackColor = normal_col;
                 item.HighlightedBackColor = highlight_col;
-                item.HighlightedForeColor = RGBAColour.White;
+                item.HighlightedForeColor = Color.White;
             }
 
             //Binding menus to items.
@@ -475,7 +473,7 @@ namespace EUPMenu
             }
         }
 
-        public static void PlayerPedChangedHandler(EUPPed ped)
+        public static void PlayerPedChangedHandler(Ped ped)
         {
         }
     }

@@ -11,7 +11,7 @@ namespace EUPMenu
         /// The 14 apparel values in Configs.outfit_attributes order from Hat to Parachute, each
         /// "drawable:texture" and 1-based; a prop slot with no prop is "0:0".
         /// </summary>
-        public static List<string> GetApparel(EUPPed ped)
+        public static List<string> GetApparel(Ped ped)
         {
             List<string> apparel = new List<string>();
             for (int i = 1; i < Configs.outfit_attributes.Length; i++)
@@ -33,7 +33,7 @@ namespace EUPMenu
             return apparel;
         }
 
-        public static void SetApparel(EUPPed ped, List<string> apparel)
+        public static void SetApparel(Ped ped, List<string> apparel)
         {
             for (int i = 0; i < apparel.Count; i++)
             {

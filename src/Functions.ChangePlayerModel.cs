@@ -19,16 +19,16 @@ namespace EUPMenu
             if (player.IsDead)
                 GameFiber.Wait(1000);
             for (var i = 0; i < list.Count; i++)
-                if (NativeFunction.CallByName<bool>("HAS_PED_GOT_WEAPON", (EUPPed)Globals.PlayerPed, Game.GetHashKey(list[i]), false))
+                if (NativeFunction.CallByName<bool>("HAS_PED_GOT_WEAPON", Globals.PlayerPed, Game.GetHashKey(list[i]), false))
                 {
                     weaponHashes.Add(list[i]);
                     // Despite the list name, this holds the total ammo the ped carries for the
                     // weapon, which is later passed to GIVE_WEAPON_TO_PED.
-                    weaponAmmoTypes.Add(NativeFunction.CallByName<int>("GET_AMMO_IN_PED_WEAPON", (EUPPed)Globals.PlayerPed, Game.GetHashKey(list[i])));
+                    weaponAmmoTypes.Add(NativeFunction.CallByName<int>("GET_AMMO_IN_PED_WEAPON", Globals.PlayerPed, Game.GetHashKey(list[i])));
                     int ammo;
                     // The count is written through the address of a stack local, which is why the
                     // method is unsafe; the native's return value is ignored.
-                    NativeFunction.CallByName<int>("GET_AMMO_IN_CLIP", (EUPPed)Globals.PlayerPed, Game.GetHashKey(list[i]), new IntPtr(&ammo));
+                    NativeFunction.CallByName<int>("GET_AMMO_IN_CLIP", Globals.PlayerPed, Game.GetHashKey(list[i]), new IntPtr(&ammo));
                     weaponAmmo.Add((object)ammo);
                 }
 
@@ -52,12 +52,12 @@ namespace EUPMenu
             }
 
             // Component slot 4 is reset to drawable 0, texture 0 whatever the model.
-            NativeFunction.CallByName<uint>("SET_PED_COMPONENT_VARIATION", (EUPPed)Globals.PlayerPed, 4, 0, 0, 0);
+            NativeFunction.CallByName<uint>("SET_PED_COMPONENT_VARIATION", Globals.PlayerPed, 4, 0, 0, 0);
             // The three lists are filled together, so index i refers to the same weapon in each.
             for (var i = 0; i < weaponHashes.Count; i++)
             {
-                NativeFunction.CallByName<uint>("GIVE_WEAPON_TO_PED", (EUPPed)Globals.PlayerPed, Game.GetHashKey(weaponHashes[i]), weaponAmmoTypes[i], false, false);
-                NativeFunction.CallByName<uint>("SET_AMMO_IN_CLIP", (EUPPed)Globals.PlayerPed, Game.GetHashKey(weaponHashes[i]), weaponAmmo[i]);
+                NativeFunction.CallByName<uint>("GIVE_WEAPON_TO_PED", Globals.PlayerPed, Game.GetHashKey(weaponHashes[i]), weaponAmmoTypes[i], false, false);
+                NativeFunction.CallByName<uint>("SET_AMMO_IN_CLIP", Globals.PlayerPed, Game.GetHashKey(weaponHashes[i]), weaponAmmo[i]);
             }
 
             // Restored weapons are not equipped; the player is left unarmed.

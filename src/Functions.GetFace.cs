@@ -13,7 +13,7 @@ namespace EUPMenu
         /// Walkstyle, fractions in percent. The game tells the parents, hair style and overlays;
         /// the rest comes from the character creator, which SetFace loads.
         /// </summary>
-        public static List<string> GetFace(EUPPed ped)
+        public static List<string> GetFace(Ped ped)
         {
             bool female = CharacterCreator.IsFemale(ped);
             int[] a = CharacterCreator.current_appearance, c = CharacterCreator.current_appearance_colors;
@@ -42,7 +42,7 @@ namespace EUPMenu
         /// The ped's parents (0 to 20 for its sex, as SetFace takes them) and the shape and skin mix
         /// in percent.
         /// </summary>
-        internal static unsafe int[] GetHeritage(EUPPed ped)
+        internal static unsafe int[] GetHeritage(Ped ped)
         {
             // The game's head blend data: ten 8-byte fields, the three shape parents, the three
             // skin parents, then the shape, skin and third mix.
@@ -55,7 +55,7 @@ namespace EUPMenu
         /// <summary>
         /// The style of the ped's head overlay, 255 for none.
         /// </summary>
-        internal static int GetOverlay(EUPPed ped, int overlay) => NativeFunction.CallByHash<int>((ulong)NativeHashes._GET_PED_HEAD_OVERLAY_VALUE, ped, overlay);
+        internal static int GetOverlay(Ped ped, int overlay) => NativeFunction.CallByHash<int>((ulong)NativeHashes._GET_PED_HEAD_OVERLAY_VALUE, ped, overlay);
 
         /// <summary>
         /// The game's hair colour for a colour of the creator's palette; the palette's 48 colours

@@ -12,7 +12,7 @@ namespace EUPMenu
 		/// onward features, 24-56 hair, overlays, colours, voice and walk style. Percent values are
 		/// divided by 100 to give 0..1.
 		/// </summary>
-		public static void SetFace(EUPPed ped, List<dynamic> ids)
+		public static void SetFace(Ped ped, List<dynamic> ids)
 		{
 			// Any model other than the two handled here leaves the ped untouched.
 			if (ped.Model.Hash == 0x705E61F2)

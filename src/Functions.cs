@@ -118,13 +118,13 @@ namespace EUPMenu
             }
         }
 
-        public static int GetNumberOfCompDrawableVariations(EUPPed ped, int comp) => NativeFunction.CallByName<int>("GET_NUMBER_OF_PED_DRAWABLE_VARIATIONS", ped, comp);
+        public static int GetNumberOfCompDrawableVariations(Ped ped, int comp) => NativeFunction.CallByName<int>("GET_NUMBER_OF_PED_DRAWABLE_VARIATIONS", ped, comp);
 
-        public static int GetNumberOfPropDrawableVariations(EUPPed ped, int prop) => NativeFunction.CallByName<int>("GET_NUMBER_OF_PED_PROP_DRAWABLE_VARIATIONS", ped, prop);
+        public static int GetNumberOfPropDrawableVariations(Ped ped, int prop) => NativeFunction.CallByName<int>("GET_NUMBER_OF_PED_PROP_DRAWABLE_VARIATIONS", ped, prop);
 
-        public static int GetNumberOfCompTextureVariations(EUPPed ped, int comp, int drawable) => NativeFunction.CallByName<int>("GET_NUMBER_OF_PED_TEXTURE_VARIATIONS", ped, comp, drawable);
+        public static int GetNumberOfCompTextureVariations(Ped ped, int comp, int drawable) => NativeFunction.CallByName<int>("GET_NUMBER_OF_PED_TEXTURE_VARIATIONS", ped, comp, drawable);
 
-        public static int GetNumberOfPropTextureVariations(EUPPed ped, int prop, int drawable) => NativeFunction.CallByName<int>("GET_NUMBER_OF_PED_PROP_TEXTURE_VARIATIONS", ped, prop, drawable);
+        public static int GetNumberOfPropTextureVariations(Ped ped, int prop, int drawable) => NativeFunction.CallByName<int>("GET_NUMBER_OF_PED_PROP_TEXTURE_VARIATIONS", ped, prop, drawable);
 
         public static void SetPlayerCharacter(Player player, List<string> ids)
         {
@@ -182,7 +182,7 @@ namespace EUPMenu
             return data;
         }
 
-        public static void SetFace(EUPPed ped, List<string> ids)
+        public static void SetFace(Ped ped, List<string> ids)
         {
             List<object> face = new List<object>();
 

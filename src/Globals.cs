@@ -9,9 +9,9 @@ namespace EUPMenu
         public static bool SkipDLCCheck { get; set; }
 
         /// <summary>
-        /// Each read converts the current local character again.
+        /// Each read gets the current local character again.
         /// </summary>
-        public static EUPPed PlayerPed { get => (EUPPed)Rage.Game.LocalPlayer.Character; }
+        public static Rage.Ped PlayerPed { get => Rage.Game.LocalPlayer.Character; }
         /// <summary>
         /// These read the script's fields on every access, so they always reflect its current
         /// state.

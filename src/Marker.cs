@@ -75,7 +75,7 @@ namespace EUPMenu
         /// Scale.X serves as the trigger radius on a straight-line distance, so height difference
         /// counts too.
         /// </summary>
-        public bool IsPedOnMarker(EUPPed ped)
+        public bool IsPedOnMarker(Ped ped)
         {
             return ped.Position.DistanceTo(Position) < Scale.X;
         }

@@ -1,3 +1,4 @@
+using Rage;
 using Rage.Native;
 
 namespace EUPMenu
@@ -17,7 +18,7 @@ namespace EUPMenu
         /// <summary>
         /// Reads the prop currently worn by the ped in that slot.
         /// </summary>
-        public Prop(EUPPed ped, int comp)
+        public Prop(Ped ped, int comp)
         {
             this._comp = comp;
 
