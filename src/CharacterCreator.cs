@@ -254,7 +254,7 @@ namespace EUPMenu
             current_overlays.LipstickOpacity = opacities[10];
         }
 
-        internal static bool IsFemale(Ped ped) => ped.Model.Hash == 0x9C9EFFD8;
+        internal static bool IsFemale(Ped ped) => ped.Model.Hash == (uint)MPModels.FemaleFreemode;
 
         /// <summary>
         /// Sets the player's parents and mixes from the heritage lists.

@@ -496,13 +496,13 @@ namespace EUPMenu
         {
             // Only these two model hashes are handled; any other model returns without writing a
             // file.
-            if (Globals.PlayerPed.Model.Hash != 1885233650u && Globals.PlayerPed.Model.Hash != 2627665880u) { return; }
+            if (Globals.PlayerPed.Model.Hash != (uint)MPModels.MaleFreemode && Globals.PlayerPed.Model.Hash != (uint)MPModels.FemaleFreemode) { return; }
             string mp_header = "";
 
             XElement res = new XElement("List");
             res.SetAttributeValue("value", "Glasses");
 
-            if (Globals.PlayerPed.Model.Hash == 1885233650u)
+            if (Globals.PlayerPed.Model.Hash == (uint)MPModels.MaleFreemode)
             {
                 mp_header = "FMM";
             }
@@ -608,7 +608,7 @@ namespace EUPMenu
 
             string outfit_gender = "male";
             // Any model hash other than this one is treated as female.
-            if (!Rage.Game.LocalPlayer.Character.Model.Hash.Equals(1885233650u))
+            if (!Rage.Game.LocalPlayer.Character.Model.Hash.Equals((uint)MPModels.MaleFreemode))
             {
                 outfit_gender = "female";
             }
@@ -656,7 +656,7 @@ namespace EUPMenu
             if (!wardrobe_ini.DoesSectionExist(outfit_name)) { return; }
 
             string outfit_gender = "male";
-            if (!Rage.Game.LocalPlayer.Character.Model.Hash.Equals(1885233650u))
+            if (!Rage.Game.LocalPlayer.Character.Model.Hash.Equals((uint)MPModels.MaleFreemode))
             {
                 outfit_gender = "female";
             }
@@ -680,7 +680,7 @@ namespace EUPMenu
             if (!wardrobe_ini.DoesSectionExist(outfit_name)) { return; }
 
             string outfit_gender = "male";
-            if (!Rage.Game.LocalPlayer.Character.Model.Hash.Equals(1885233650u))
+            if (!Rage.Game.LocalPlayer.Character.Model.Hash.Equals((uint)MPModels.MaleFreemode))
             {
                 outfit_gender = "female";
             }

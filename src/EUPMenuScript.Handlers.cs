@@ -276,7 +276,7 @@ namespace EUPMenu
                 {
                     // Picks the male or female wardrobe by model hash, so any other model uses the
                     // female table. SelectedOutfit.Text must be a key in that table.
-                    if (Globals.PlayerPed.Model.Hash == 1885233650)
+                    if (Globals.PlayerPed.Model.Hash == (uint)MPModels.MaleFreemode)
                         Functions.SetApparel(Globals.PlayerPed, Configs.wardrobe_m[SelectedOutfit.Text]);
                     else
                         Functions.SetApparel(Globals.PlayerPed, Configs.wardrobe_f[SelectedOutfit.Text]);

@@ -24,22 +24,22 @@ namespace EUPMenu
                 // resynced from the current model, so the list choice has no effect there.
                 if (Game.LocalPlayer.Character.CurrentVehicle == null)
                 {
-                    // List index 0 maps to model hash 1885233650 and index 1 to 2627665880; the
+                    // List index 0 maps to the male freemode model and index 1 to the female; the
                     // other branches of this method use the same mapping through gender_index.
-                    if (list.Index == 0 && old_ped_hash != 1885233650)
+                    if (list.Index == 0 && old_ped_hash != (uint)MPModels.MaleFreemode)
                     {
                         // The model swap runs on its own fiber, so the code below goes on before
                         // the new model is in place.
                         GameFiber.StartNew(delegate ()
                         {
-                            Functions.ChangePlayerModel(Game.LocalPlayer, 1885233650);
+                            Functions.ChangePlayerModel(Game.LocalPlayer, (uint)MPModels.MaleFreemode);
                         });
                     }
-                    else if (list.Index == 1 && old_ped_hash != 2627665880)
+                    else if (list.Index == 1 && old_ped_hash != (uint)MPModels.FemaleFreemode)
                     {
                         GameFiber.StartNew(delegate ()
                         {
-                            Functions.ChangePlayerModel(Game.LocalPlayer, 2627665880);
+                            Functions.ChangePlayerModel(Game.LocalPlayer, (uint)MPModels.FemaleFreemode);
                         });
                     }
 
@@ -54,8 +54,8 @@ namespace EUPMenu
                 }
                 else
                 {
-                    // Any model other than 2627665880 counts as gender 0 here.
-                    if (old_ped_hash == 2627665880)
+                    // Any model other than the female freemode counts as gender 0 here.
+                    if (old_ped_hash == (uint)MPModels.FemaleFreemode)
                     {
                         gender_index = 1;
                     }

@@ -465,11 +465,11 @@ namespace EUPMenu
             // GameFiber so the caller is not blocked while it completes.
             if (gender_index == 0)
             {
-                GameFiber.StartNew(() => Functions.ChangePlayerModel(Game.LocalPlayer, 1885233650u));
+                GameFiber.StartNew(() => Functions.ChangePlayerModel(Game.LocalPlayer, (uint)MPModels.MaleFreemode));
             }
             else
             {
-                GameFiber.StartNew(() => Functions.ChangePlayerModel(Game.LocalPlayer, 2627665880u));
+                GameFiber.StartNew(() => Functions.ChangePlayerModel(Game.LocalPlayer, (uint)MPModels.FemaleFreemode));
             }
         }
 

@@ -36,7 +36,7 @@ namespace EUPMenu
             // back after the swap.
             player.Model = (Rage.Model)model;
 
-            if (model == 1885233650)
+            if (model == (uint)MPModels.MaleFreemode)
             {
                 EUPMenuScript.gender_index = 0;
                 // Head blend defaults are set for this model before the wardrobe menu is rebuilt
@@ -44,7 +44,7 @@ namespace EUPMenu
                 NativeFunction.CallByHash<uint>(0x9414E18B9434C2FE, Globals.PlayerPed, 0, 0, 0, 0, 0, 0, 0.5f, 0.5f, false);
                 EUPMenuScript.UpdateWardrobeMenu();
             }
-            else if (model == 2627665880)
+            else if (model == (uint)MPModels.FemaleFreemode)
             {
                 EUPMenuScript.gender_index = 1;
                 NativeFunction.CallByHash<uint>(0x9414E18B9434C2FE, Globals.PlayerPed, 21, 21, 21, 21, 21, 21, 0.5f, 0.5f, false);

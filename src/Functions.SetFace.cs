@@ -15,11 +15,11 @@ namespace EUPMenu
 		public static void SetFace(Ped ped, List<dynamic> ids)
 		{
 			// Any model other than the two handled here leaves the ped untouched.
-			if (ped.Model.Hash == 0x705E61F2)
+			if (ped.Model.Hash == (uint)MPModels.MaleFreemode)
 			{
 				NativeFunction.CallByName<uint>("SET_PED_HEAD_BLEND_DATA", ped, ids[1], ids[2], 0, ids[1], ids[2], 0, ids[3] / 100f, ids[4] / 100f, 0, false);
 			}
-			else if (ped.Model.Hash == 0x9C9EFFD8)
+			else if (ped.Model.Hash == (uint)MPModels.FemaleFreemode)
 			{
 				// The second model offsets both parent indices by 21, so the same saved parent
 				// numbers map to a different parent range, e.g. 3 becomes 24.
@@ -33,7 +33,7 @@ namespace EUPMenu
 			// before the overlay slots.
 			for (int i = 0; i < feats.Length; i++)
 			{
-				NativeFunction.CallByHash<uint>(8189164646475760798ul, ped, (int)feats[i], ids[i + 5] / 100f);
+				NativeFunction.CallByHash<uint>((ulong)NativeHashes._SET_PED_FACE_FEATURE, ped, (int)feats[i], ids[i + 5] / 100f);
 				CharacterCreator.LoadFeature(ped, feats[i], ids[i + 5] / 100f);
 			}
 			NativeFunction.CallByName<uint>("SET_PED_HEAD_OVERLAY", ped, 0, ids[36], ids[37] / 100f);
@@ -43,12 +43,12 @@ namespace EUPMenu
 			NativeFunction.CallByName<uint>("SET_PED_HEAD_OVERLAY", ped, 7, ids[44], ids[45] / 100f);
 			NativeFunction.CallByName<uint>("SET_PED_HEAD_OVERLAY", ped, 4, ids[47], ids[48] / 100f);
 			NativeFunction.CallByName<uint>("SET_PED_COMPONENT_VARIATION", ped, 2, ids[24], 0, 0);
-			NativeFunction.CallByHash<uint>(5548371331445766729ul, ped, ConvertHairColour(ids[25]), ConvertHairColour(ids[26]));
+			NativeFunction.CallByHash<uint>((ulong)NativeHashes._SET_PED_HAIR_COLOR, ped, ConvertHairColour(ids[25]), ConvertHairColour(ids[26]));
 			NativeFunction.CallByName<uint>("SET_PED_HEAD_OVERLAY", ped, 2, ids[27], ids[29] / 100f);
 			// Each colour call passes the same saved value twice, so primary and secondary colour
 			// always match.
 			NativeFunction.CallByHash<uint>(
-				5295097686177659218ul,
+				(ulong)NativeHashes._SET_PED_HEAD_OVERLAY_COLOR,
 				ped,
 				2,
 				GetColorType(HeadOverlays.Eyebrow),
@@ -57,7 +57,7 @@ namespace EUPMenu
 			);
 			NativeFunction.CallByName<uint>("SET_PED_HEAD_OVERLAY", ped, 1, ids[30], ids[32] / 100f);
 			NativeFunction.CallByHash<uint>(
-				5295097686177659218ul,
+				(ulong)NativeHashes._SET_PED_HEAD_OVERLAY_COLOR,
 				ped,
 				1,
 				GetColorType(HeadOverlays.Beard),
@@ -66,7 +66,7 @@ namespace EUPMenu
 			);
 			NativeFunction.CallByName<uint>("SET_PED_HEAD_OVERLAY", ped, 10, ids[33], ids[35] / 100f);
 			NativeFunction.CallByHash<uint>(
-				5295097686177659218ul,
+				(ulong)NativeHashes._SET_PED_HEAD_OVERLAY_COLOR,
 				ped,
 				10,
 				GetColorType(HeadOverlays.ChestHair),
@@ -75,7 +75,7 @@ namespace EUPMenu
 			);
 			NativeFunction.CallByName<uint>("SET_PED_HEAD_OVERLAY", ped, 5, ids[49], ids[51] / 100f);
 			NativeFunction.CallByHash<uint>(
-				5295097686177659218ul,
+				(ulong)NativeHashes._SET_PED_HEAD_OVERLAY_COLOR,
 				ped,
 				5,
 				GetColorType(HeadOverlays.Blush),
@@ -84,14 +84,14 @@ namespace EUPMenu
 			);
 			NativeFunction.CallByName<uint>("SET_PED_HEAD_OVERLAY", ped, 8, ids[52], ids[54] / 100f);
 			NativeFunction.CallByHash<uint>(
-				5295097686177659218ul,
+				(ulong)NativeHashes._SET_PED_HEAD_OVERLAY_COLOR,
 				ped,
 				8,
 				GetColorType(HeadOverlays.Lipstick),
 				ids[53],
 				ids[53]
 			);
-			NativeFunction.CallByHash<uint>(5815670529632284639ul, ped, ids[46]);
+			NativeFunction.CallByHash<uint>((ulong)NativeHashes._SET_PED_EYE_COLOR, ped, ids[46]);
 			CharacterCreator.LoadVoice(ped, ids[55]);
 			// A blank walk style resets the ped rather than keeping the previous style.
 			if (!String.IsNullOrWhiteSpace(ids[56]))

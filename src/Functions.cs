@@ -158,12 +158,12 @@ namespace EUPMenu
                 // the final model. An empty list throws here.
                 if (ids[0] == "Male")
                 {
-                    if (player.Character.Model.Hash != 1885233650) ChangePlayerModel(Game.LocalPlayer, 1885233650);
+                    if (player.Character.Model.Hash != (uint)MPModels.MaleFreemode) ChangePlayerModel(Game.LocalPlayer, (uint)MPModels.MaleFreemode);
                 }
 
                 else if (ids[0] == "Female")
                 {
-                    if (player.Character.Model.Hash != 2627665880) ChangePlayerModel(Game.LocalPlayer, 2627665880);
+                    if (player.Character.Model.Hash != (uint)MPModels.FemaleFreemode) ChangePlayerModel(Game.LocalPlayer, (uint)MPModels.FemaleFreemode);
                 }
 
                 SetFace(player.Character, face);
@@ -201,12 +201,12 @@ namespace EUPMenu
 
             if (ids[0] == "Male")
             {
-                if (ped.Model.Hash != 1885233650) ChangePlayerModel(Game.LocalPlayer, 1885233650);
+                if (ped.Model.Hash != (uint)MPModels.MaleFreemode) ChangePlayerModel(Game.LocalPlayer, (uint)MPModels.MaleFreemode);
             }
 
             else if (ids[0] == "Female")
             {
-                if (ped.Model.Hash != 2627665880) ChangePlayerModel(Game.LocalPlayer, 2627665880);
+                if (ped.Model.Hash != (uint)MPModels.FemaleFreemode) ChangePlayerModel(Game.LocalPlayer, (uint)MPModels.FemaleFreemode);
             }
 
             // This calls the List<object> overload with the converted values, not this method

@@ -32,9 +32,9 @@ namespace EUPClothingMenu.Menu
         {
             switch (modelHash)
             {
-                case 1885233650:
+                case (uint)MPModels.MaleFreemode:
                     return EUPMenu.Configs.wardrobe_m;
-                case 2627665880:
+                case (uint)MPModels.FemaleFreemode:
                     return EUPMenu.Configs.wardrobe_f;
             }
             throw new Exception("Invalid model type. Wardrobe creator only works with MP freemode models.");
