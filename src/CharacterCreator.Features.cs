@@ -8,7 +8,7 @@ namespace EUPMenu
 {
     sealed partial class CharacterCreator
     {
-        #region f
+        #region Features
         /// <summary>
         /// Runs one frame of the face editor for the feature group picked in menu_ps_features. Each
         /// pressed direction moves one face feature by 0.01, and the game ped and
@@ -45,8 +45,8 @@ namespace EUPMenu
 
                 case 1:
                     // For feature 11 the mapping is reversed: right lowers the value and left
-                    // raises it. Line 43 negates it for the pointer, so the marker still moves the
-                    // way the key points.
+                    // raises it. The pointer call negates it, so the marker still moves the way
+                    // the key points.
                     if ((Game.IsKeyDownRightNow(Keys.NumPad6) || (cntrlr && Game.IsControllerButtonDownRightNow(ControllerButtons.DPadRight))) && (facialFeatures_current[11] > -1)) { NativeFunction.Natives.SET_PED_FACE_FEATURE(Globals.PlayerPed, 11, facialFeatures_current[11] - 0.01f); facialFeatures_current[11] -= 0.01f; }
                     else if ((Game.IsKeyDownRightNow(Keys.NumPad4) || (cntrlr && Game.IsControllerButtonDownRightNow(ControllerButtons.DPadLeft))) && (facialFeatures_current[11] < 1)) { NativeFunction.Natives.SET_PED_FACE_FEATURE(Globals.PlayerPed, 11, facialFeatures_current[11] + 0.01f); facialFeatures_current[11] += 0.01f; }
 
@@ -74,7 +74,7 @@ namespace EUPMenu
 
                 case 3:
                     // Same layout as the nose case: feature 3 on up/down and feature 2 on
-                    // left/right, drawn in that order at line 67.
+                    // left/right, drawn in that order by the pointer call.
                     if ((Game.IsKeyDownRightNow(Keys.NumPad8) || (cntrlr && Game.IsControllerButtonDownRightNow(ControllerButtons.DPadUp))) && (facialFeatures_current[3] > -1)) { NativeFunction.Natives.SET_PED_FACE_FEATURE(Globals.PlayerPed, 3, facialFeatures_current[3] - 0.01f); facialFeatures_current[3] -= 0.01f; }
                     else if ((Game.IsKeyDownRightNow(Keys.NumPad2) || (cntrlr && Game.IsControllerButtonDownRightNow(ControllerButtons.DPadDown))) && (facialFeatures_current[3] < 1)) { NativeFunction.Natives.SET_PED_FACE_FEATURE(Globals.PlayerPed, 3, facialFeatures_current[3] + 0.01f); facialFeatures_current[3] += 0.01f; }
 
@@ -87,8 +87,9 @@ namespace EUPMenu
                     break;
 
                 case 4:
-                    // Here the index on up/down (4) is higher than the one on left/right (5). Line
-                    // 79 passes 5 first, so the horizontal and vertical values are not swapped.
+                    // Here the index on up/down (4) is lower than the one on left/right (5). The
+                    // pointer call passes 5 first, so the horizontal and vertical values are not
+                    // swapped.
                     if ((Game.IsKeyDownRightNow(Keys.NumPad8) || (cntrlr && Game.IsControllerButtonDownRightNow(ControllerButtons.DPadUp))) && (facialFeatures_current[4] > -1)) { NativeFunction.Natives.SET_PED_FACE_FEATURE(Globals.PlayerPed, 4, facialFeatures_current[4] - 0.01f); facialFeatures_current[4] -= 0.01f; }
                     else if ((Game.IsKeyDownRightNow(Keys.NumPad2) || (cntrlr && Game.IsControllerButtonDownRightNow(ControllerButtons.DPadDown))) && (facialFeatures_current[4] < 1)) { NativeFunction.Natives.SET_PED_FACE_FEATURE(Globals.PlayerPed, 4, facialFeatures_current[4] + 0.01f); facialFeatures_current[4] += 0.01f; }
 
@@ -101,8 +102,8 @@ namespace EUPMenu
                     break;
 
                 case 5:
-                    // Same layout: feature 8 on up/down, feature 9 on left/right, and line 91
-                    // passes 9 first.
+                    // Same layout: feature 8 on up/down, feature 9 on left/right, and the pointer
+                    // call passes 9 first.
                     if ((Game.IsKeyDownRightNow(Keys.NumPad8) || (cntrlr && Game.IsControllerButtonDownRightNow(ControllerButtons.DPadUp))) && (facialFeatures_current[8] > -1)) { NativeFunction.Natives.SET_PED_FACE_FEATURE(Globals.PlayerPed, 8, facialFeatures_current[8] - 0.01f); facialFeatures_current[8] -= 0.01f; }
                     else if ((Game.IsKeyDownRightNow(Keys.NumPad2) || (cntrlr && Game.IsControllerButtonDownRightNow(ControllerButtons.DPadDown))) && (facialFeatures_current[8] < 1)) { NativeFunction.Natives.SET_PED_FACE_FEATURE(Globals.PlayerPed, 8, facialFeatures_current[8] + 0.01f); facialFeatures_current[8] += 0.01f; }
 
@@ -115,8 +116,8 @@ namespace EUPMenu
                     break;
 
                 case 6:
-                    // Left raises feature 10 and right lowers it. Line 100 negates it so the
-                    // pointer follows the key.
+                    // Left raises feature 10 and right lowers it. The pointer call negates it so
+                    // the pointer follows the key.
                     if ((Game.IsKeyDownRightNow(Keys.NumPad4) || (cntrlr && Game.IsControllerButtonDownRightNow(ControllerButtons.DPadLeft))) && (facialFeatures_current[10] < 1)) { NativeFunction.Natives.SET_PED_FACE_FEATURE(Globals.PlayerPed, 10, facialFeatures_current[10] + 0.01f); facialFeatures_current[10] += 0.01f; }
                     else if ((Game.IsKeyDownRightNow(Keys.NumPad6) || (cntrlr && Game.IsControllerButtonDownRightNow(ControllerButtons.DPadRight))) && (facialFeatures_current[10] > -1)) { NativeFunction.Natives.SET_PED_FACE_FEATURE(Globals.PlayerPed, 10, facialFeatures_current[10] - 0.01f); facialFeatures_current[10] -= 0.01f; }
 
@@ -126,8 +127,8 @@ namespace EUPMenu
                     break;
 
                 case 7:
-                    // Same reversed single-axis scheme as feature 10, and line 109 negates feature
-                    // 12 for the same reason.
+                    // Same reversed single-axis scheme as feature 10, and the pointer call negates
+                    // feature 12 for the same reason.
                     if ((Game.IsKeyDownRightNow(Keys.NumPad4) || (cntrlr && Game.IsControllerButtonDownRightNow(ControllerButtons.DPadLeft))) && (facialFeatures_current[12] < 1)) { NativeFunction.Natives.SET_PED_FACE_FEATURE(Globals.PlayerPed, 12, facialFeatures_current[12] + 0.01f); facialFeatures_current[12] += 0.01f; }
                     else if ((Game.IsKeyDownRightNow(Keys.NumPad6) || (cntrlr && Game.IsControllerButtonDownRightNow(ControllerButtons.DPadRight))) && (facialFeatures_current[12] > -1)) { NativeFunction.Natives.SET_PED_FACE_FEATURE(Globals.PlayerPed, 12, facialFeatures_current[12] - 0.01f); facialFeatures_current[12] -= 0.01f; }
 
@@ -137,8 +138,8 @@ namespace EUPMenu
                     break;
 
                 case 8:
-                    // Feature 14 is on up/down and feature 13 on left/right, and line 121 passes
-                    // 13 first.
+                    // Feature 14 is on up/down and feature 13 on left/right, and the pointer call
+                    // passes 13 first.
                     if ((Game.IsKeyDownRightNow(Keys.NumPad8) || (cntrlr && Game.IsControllerButtonDownRightNow(ControllerButtons.DPadUp))) && (facialFeatures_current[14] > -1)) { NativeFunction.Natives.SET_PED_FACE_FEATURE(Globals.PlayerPed, 14, facialFeatures_current[14] - 0.01f); facialFeatures_current[14] -= 0.01f; }
                     else if ((Game.IsKeyDownRightNow(Keys.NumPad2) || (cntrlr && Game.IsControllerButtonDownRightNow(ControllerButtons.DPadDown))) && (facialFeatures_current[14] < 1)) { NativeFunction.Natives.SET_PED_FACE_FEATURE(Globals.PlayerPed, 14, facialFeatures_current[14] + 0.01f); facialFeatures_current[14] += 0.01f; }
 
@@ -152,8 +153,8 @@ namespace EUPMenu
 
                 case 9:
                     // Here the vertical keys are swapped: down lowers feature 16 and up raises it.
-                    // Line 133 negates it, so the vertical pointer moves the same way as in the
-                    // other two-axis cases.
+                    // The pointer call negates it, so the vertical pointer moves the same way as in
+                    // the other two-axis cases.
                     if ((Game.IsKeyDownRightNow(Keys.NumPad2) || (cntrlr && Game.IsControllerButtonDownRightNow(ControllerButtons.DPadDown))) && (facialFeatures_current[16] > -1)) { NativeFunction.Natives.SET_PED_FACE_FEATURE(Globals.PlayerPed, 16, facialFeatures_current[16] - 0.01f); facialFeatures_current[16] -= 0.01f; }
                     else if ((Game.IsKeyDownRightNow(Keys.NumPad8) || (cntrlr && Game.IsControllerButtonDownRightNow(ControllerButtons.DPadUp))) && (facialFeatures_current[16] < 1)) { NativeFunction.Natives.SET_PED_FACE_FEATURE(Globals.PlayerPed, 16, facialFeatures_current[16] + 0.01f); facialFeatures_current[16] += 0.01f; }
 
@@ -170,7 +171,7 @@ namespace EUPMenu
 
                 case 10:
                     // Feature 18 uses the usual up-lowers layout. Feature 17 is reversed, with
-                    // left raising it, so only the horizontal value is negated at line 145.
+                    // left raising it, so only the horizontal value is negated in the pointer call.
                     if ((Game.IsKeyDownRightNow(Keys.NumPad8) || (cntrlr && Game.IsControllerButtonDownRightNow(ControllerButtons.DPadUp))) && (facialFeatures_current[18] > -1)) { NativeFunction.Natives.SET_PED_FACE_FEATURE(Globals.PlayerPed, 18, facialFeatures_current[18] - 0.01f); facialFeatures_current[18] -= 0.01f; }
                     else if ((Game.IsKeyDownRightNow(Keys.NumPad2) || (cntrlr && Game.IsControllerButtonDownRightNow(ControllerButtons.DPadDown))) && (facialFeatures_current[18] < 1)) { NativeFunction.Natives.SET_PED_FACE_FEATURE(Globals.PlayerPed, 18, facialFeatures_current[18] + 0.01f); facialFeatures_current[18] += 0.01f; }
 

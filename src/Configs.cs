@@ -472,7 +472,7 @@ namespace EUPMenu
         /// </summary>
         public static void ConvertCharacterEntryToCheck()
         {
-            StreamWriter sr = new StreamWriter("checks.txt");
+            StreamWriter sw = new StreamWriter("checks.txt");
             string[] sectionNames = characters_ini.GetSectionNames();
 
             foreach (string section in sectionNames)
@@ -484,12 +484,12 @@ namespace EUPMenu
                 {
                     values += string.Format("\"{0}\", ", characters_ini.ReadString(section, key));
                 }
-                sr.WriteLine(string.Format(">>>{0}<<<", section));
-                sr.WriteLine(values);
-                sr.WriteLine();
+                sw.WriteLine(string.Format(">>>{0}<<<", section));
+                sw.WriteLine(values);
+                sw.WriteLine();
             }
 
-            sr.Close();
+            sw.Close();
         }
 
         public static void FetchGlasses()
@@ -582,9 +582,9 @@ namespace EUPMenu
         public static void CreateINI(string internal_name, string external_name)
         {
             List<Object> data = ReadDataFile(internal_name);
-            StreamWriter sr = new StreamWriter("Plugins\\EUP\\" + external_name);
-            foreach (string item in data) { sr.WriteLine(item); }
-            sr.Close();
+            StreamWriter sw = new StreamWriter("Plugins\\EUP\\" + external_name);
+            foreach (string item in data) { sw.WriteLine(item); }
+            sw.Close();
         }
 
         /// <summary>

@@ -63,11 +63,11 @@ namespace EUPMenu
         public void EnableClothingCam(Ped ped)
         {
             // Camera sits 1.5 units in front of the player and looks back at them.
-            var pedPos = Globals.PlayerPed.GetOffsetPosition(new Vector3(0f, 1.5f, 0f));
+            var camPos = Globals.PlayerPed.GetOffsetPosition(new Vector3(0f, 1.5f, 0f));
             var viewLookAt = Globals.PlayerPed.Position;
 
             PointAtCoords(viewLookAt);
-            _cam.Position = pedPos;
+            _cam.Position = camPos;
         }
 
         public bool CanActivateInVehicle { get; set; }

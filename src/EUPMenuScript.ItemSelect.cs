@@ -63,8 +63,8 @@ namespace EUPMenu
                 Ped ped = Game.LocalPlayer.Character;
                 // The preset is found by its display text. FindIndex returns -1 when no name
                 // matches.
-                int hc = Configs.uni_names.FindIndex(x => x == item.Text);
-                SetApparelByPresets(ped, hc);
+                int preset_index = Configs.uni_names.FindIndex(x => x == item.Text);
+                SetApparelByPresets(ped, preset_index);
             }
             else if (sender == menu_chars) // Character selection. Character creation and edit overhaul.
             {
@@ -156,13 +156,13 @@ namespace EUPMenu
                     GameFiber.StartNew(delegate ()
                     {
                         sender.Visible = false;
-                        string temp;
+                        string default_text;
                         // The label holds the name after the six-character "Name: " prefix, or the
                         // "~m~None" placeholder. The placeholder becomes an empty default so the
                         // keyboard does not open prefilled with it.
-                        if (char_name.Text == "Name: ~m~None") { temp = ""; }
-                        else { temp = char_name.Text.Substring(6); }
-                        NativeFunction.CallByName<uint>("DISPLAY_ONSCREEN_KEYBOARD", true, "", "", temp, "", "", "", 38);
+                        if (char_name.Text == "Name: ~m~None") { default_text = ""; }
+                        else { default_text = char_name.Text.Substring(6); }
+                        NativeFunction.CallByName<uint>("DISPLAY_ONSCREEN_KEYBOARD", true, "", "", default_text, "", "", "", 38);
                         while (NativeFunction.CallByName<int>("UPDATE_ONSCREEN_KEYBOARD") == 0)
                         {
                             GameFiber.Yield();
@@ -294,10 +294,10 @@ namespace EUPMenu
                     GameFiber.StartNew(delegate ()
                     {
                         sender.Visible = false;
-                        string temp;
-                        if (outfit_name.Text == "Name: ~m~None") { temp = ""; }
-                        else { temp = outfit_name.Text.Substring(6); }
-                        NativeFunction.CallByName<uint>("DISPLAY_ONSCREEN_KEYBOARD", true, "FMMC_KEY_TIP9", "", temp, "", "", "", 38);
+                        string default_text;
+                        if (outfit_name.Text == "Name: ~m~None") { default_text = ""; }
+                        else { default_text = outfit_name.Text.Substring(6); }
+                        NativeFunction.CallByName<uint>("DISPLAY_ONSCREEN_KEYBOARD", true, "FMMC_KEY_TIP9", "", default_text, "", "", "", 38);
                         while (NativeFunction.CallByName<int>("UPDATE_ONSCREEN_KEYBOARD") == 0)
                         {
                             GameFiber.Yield();
@@ -426,7 +426,7 @@ namespace EUPMenu
                             if (int.TryParse(result, out int value))
                             {
                                 bool comp;
-                                int component, max, max2, min, min2, max2_i;
+                                int component, max, max_texture, min, min_texture, first_texture;
                                 if (list_comps.Contains(list))
                                 {
                                     comp = true;
@@ -439,9 +439,9 @@ namespace EUPMenu
                                     // The typed number is 1-based, so drawable "value - 1" is the
                                     // one whose texture count is shown. For example, typing 3
                                     // queries textures of drawable 2.
-                                    max2 = Functions.GetNumberOfCompTextureVariations(Globals.PlayerPed, component, value - 1);
-                                    min2 = 1;
-                                    max2_i = 1;
+                                    max_texture = Functions.GetNumberOfCompTextureVariations(Globals.PlayerPed, component, value - 1);
+                                    min_texture = 1;
+                                    first_texture = 1;
                                 }
                                 else // Props assumed. Not necessary to check.
                                 {
@@ -452,9 +452,9 @@ namespace EUPMenu
                                     // components start at 1 because a component slot always has a
                                     // drawable.
                                     min = 0;
-                                    max2 = Functions.GetNumberOfPropTextureVariations(Globals.PlayerPed, component, value - 1);
-                                    min2 = 1;
-                                    max2_i = 1;
+                                    max_texture = Functions.GetNumberOfPropTextureVariations(Globals.PlayerPed, component, value - 1);
+                                    min_texture = 1;
+                                    first_texture = 1;
                                 }
                                 // Bounds are inclusive on both ends: with 12 drawables a component
                                 // accepts 1 to 12, and a prop accepts 0 to 12.
@@ -473,8 +473,8 @@ namespace EUPMenu
                                         // For components the list index matches the drawable, so
                                         // typing 5 shows index 4.
                                         list.Index = value - 1;
-                                        list.SetTexture(max2_i);
-                                        list.Description = "Texture: " + max2_i + " / " + max2;
+                                        list.SetTexture(first_texture);
+                                        list.Description = "Texture: " + first_texture + " / " + max_texture;
                                     }
                                     else
                                     {
@@ -495,8 +495,8 @@ namespace EUPMenu
                                             // "none". Typing 5 sets drawable 4 but selects list
                                             // index 5.
                                             list.Index = value;
-                                            list.SetTexture(max2_i);
-                                            list.Description = "Texture: " + max2_i + " / " + max2;
+                                            list.SetTexture(first_texture);
+                                            list.Description = "Texture: " + first_texture + " / " + max_texture;
                                         }
                                     }
                                 }

@@ -883,9 +883,9 @@ namespace EUPMenu
             {
                 // The cast assumes the list item is an EUPMenuListItem; if the cast fails an
                 // exception is thrown and nothing is applied.
-                var Player = Game.LocalPlayer.Character;
+                var player_ped = Game.LocalPlayer.Character;
                 int item_index = list.Index;
-                var EList = (EUPMenuListItem)list;
+                var list_item = (EUPMenuListItem)list;
                 // Prop lists are offset by one: index 0 means none, and index n selects prop
                 // drawable n-1.
                 if (list == w_hat || list == w_glasses 
@@ -904,23 +904,23 @@ namespace EUPMenu
                     if (item_index == 0)
                     {
                         // Index 0 clears the prop slot rather than setting drawable 0.
-                        NativeFunction.Natives.ClearPedProp(Player, id);
+                        NativeFunction.Natives.ClearPedProp(player_ped, id);
                     }
                     else
                     {
-                        NativeFunction.Natives.SetPedPropIndex(Player, id, item_index - 1, 0, false);
+                        NativeFunction.Natives.SetPedPropIndex(player_ped, id, item_index - 1, 0, false);
                     }
 
                     // The texture counter restarts at 1 whenever the drawable changes; a cleared
                     // prop shows 0.
                     if (item_index == 0)
-                        EList.SetTexture(0);
+                        list_item.SetTexture(0);
                     else
-                        EList.SetTexture(1);
+                        list_item.SetTexture(1);
 
                     // At index 0 this asks for drawable -1, which the check below handles by not
                     // changing the result.
-                    int textureCount = Functions.GetNumberOfPropTextureVariations(Player, id, list.Index - 1);
+                    int textureCount = Functions.GetNumberOfPropTextureVariations(player_ped, id, list.Index - 1);
 
                     // A drawable that reports 0 textures is shown as 1 so the text never reads "1
                     // / 0"; a cleared prop keeps 0, so it reads "0 / 0".
@@ -928,50 +928,50 @@ namespace EUPMenu
                         textureCount = 1;
 
                     // For example, a hat at index 3 with 4 textures shows "Texture: 1 / 4".
-                    list.Description = $"Texture: {EList.GetTexture()} / {textureCount}";
+                    list.Description = $"Texture: {list_item.GetTexture()} / {textureCount}";
                     // The return stops the prop lists from reaching the component code below.
                     return;
                 }
 
                 // Components have no "none" entry: the list index is the drawable number directly,
                 // with no offset.
-                int id2;
+                int comp_id;
 
                 // The component slots are 1 mask, 3 upper skin, 4 pants, 5 parachute, 6 shoes, 7
                 // accessories, 8 undercoat, 9 armor and 10 decal; any other list falls through to
                 // 11, the top.
                 if (list == w_mask)
-                    id2 = 1;
+                    comp_id = 1;
                 else if (list == w_upperskin)
-                    id2 = 3;
+                    comp_id = 3;
                 else if (list == w_pants)
-                    id2 = 4;
+                    comp_id = 4;
                 else if (list == w_parachute)
-                    id2 = 5;
+                    comp_id = 5;
                 else if (list == w_shoes)
-                    id2 = 6;
+                    comp_id = 6;
                 else if (list == w_accs)
-                    id2 = 7;
+                    comp_id = 7;
                 else if (list == w_undercoat)
-                    id2 = 8;
+                    comp_id = 8;
                 else if (list == w_armor)
-                    id2 = 9;
+                    comp_id = 9;
                 else if (list == w_decal)
-                    id2 = 10;
+                    comp_id = 10;
                 else
-                    id2 = 11;
+                    comp_id = 11;
 
 
                 // A new drawable always starts at texture 0 with palette 0.
-                NativeFunction.Natives.SetPedComponentVariation(Player, id2, item_index, 0, 0);
+                NativeFunction.Natives.SetPedComponentVariation(player_ped, comp_id, item_index, 0, 0);
                 // The displayed texture is one-based, so 1 stands for the texture 0 just applied.
-                EList.SetTexture(1);
-                int textureCount2 = Functions.GetNumberOfCompTextureVariations(Player, id2, list.Index);
+                list_item.SetTexture(1);
+                int compTextureCount = Functions.GetNumberOfCompTextureVariations(player_ped, comp_id, list.Index);
                 // A count of 0 is raised to 1 so the description always shows at least one
                 // texture.
-                if (textureCount2 == 0)
-                    textureCount2 = 1;
-                list.Description = $"Texture: {EList.GetTexture()} / {textureCount2}";
+                if (compTextureCount == 0)
+                    compTextureCount = 1;
+                list.Description = $"Texture: {list_item.GetTexture()} / {compTextureCount}";
             }
         }
     }

@@ -217,7 +217,7 @@ namespace EUPMenu
         /// <summary>
         /// Index 4 is eye makeup at full opacity with colour type 2.
         /// </summary>
-        public static void SetMakeup1() //Makeup
+        public static void SetMakeup() //Makeup
         {
             NativeFunction.Natives.SET_PED_HEAD_OVERLAY(Game.LocalPlayer.Character, 4, 0, 1.0f);
             NativeFunction.Natives.SET_PED_HEAD_OVERLAY_COLOR(Game.LocalPlayer.Character, 4, 2, 0, 0);

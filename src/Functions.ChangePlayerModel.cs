@@ -13,8 +13,8 @@ namespace EUPMenu
         {
             List<dynamic> list = Configs.weapons;
             var weaponHashes = new List<dynamic>();
-            var weaponAmmoTypes = new List<dynamic>();
-            var weaponAmmo = new List<dynamic>();
+            var weaponTotalAmmo = new List<dynamic>();
+            var weaponClipAmmo = new List<dynamic>();
             // A dead player is given a second before the weapons are read.
             if (player.IsDead)
                 GameFiber.Wait(1000);
@@ -22,14 +22,14 @@ namespace EUPMenu
                 if (NativeFunction.CallByName<bool>("HAS_PED_GOT_WEAPON", Globals.PlayerPed, Game.GetHashKey(list[i]), false))
                 {
                     weaponHashes.Add(list[i]);
-                    // Despite the list name, this holds the total ammo the ped carries for the
-                    // weapon, which is later passed to GIVE_WEAPON_TO_PED.
-                    weaponAmmoTypes.Add(NativeFunction.CallByName<int>("GET_AMMO_IN_PED_WEAPON", Globals.PlayerPed, Game.GetHashKey(list[i])));
+                    // The total ammo the ped carries for the weapon, which is later passed to
+                    // GIVE_WEAPON_TO_PED.
+                    weaponTotalAmmo.Add(NativeFunction.CallByName<int>("GET_AMMO_IN_PED_WEAPON", Globals.PlayerPed, Game.GetHashKey(list[i])));
                     int ammo;
                     // The count is written through the address of a stack local, which is why the
                     // method is unsafe; the native's return value is ignored.
                     NativeFunction.CallByName<int>("GET_AMMO_IN_CLIP", Globals.PlayerPed, Game.GetHashKey(list[i]), new IntPtr(&ammo));
-                    weaponAmmo.Add((object)ammo);
+                    weaponClipAmmo.Add((object)ammo);
                 }
 
             // Setting the model strips the ped's weapons, so they are captured above and given
@@ -56,15 +56,15 @@ namespace EUPMenu
             // The three lists are filled together, so index i refers to the same weapon in each.
             for (var i = 0; i < weaponHashes.Count; i++)
             {
-                NativeFunction.CallByName<uint>("GIVE_WEAPON_TO_PED", Globals.PlayerPed, Game.GetHashKey(weaponHashes[i]), weaponAmmoTypes[i], false, false);
-                NativeFunction.CallByName<uint>("SET_AMMO_IN_CLIP", Globals.PlayerPed, Game.GetHashKey(weaponHashes[i]), weaponAmmo[i]);
+                NativeFunction.CallByName<uint>("GIVE_WEAPON_TO_PED", Globals.PlayerPed, Game.GetHashKey(weaponHashes[i]), weaponTotalAmmo[i], false, false);
+                NativeFunction.CallByName<uint>("SET_AMMO_IN_CLIP", Globals.PlayerPed, Game.GetHashKey(weaponHashes[i]), weaponClipAmmo[i]);
             }
 
             // Restored weapons are not equipped; the player is left unarmed.
             NativeFunction.CallByName<uint>("SET_CURRENT_PED_WEAPON", Globals.PlayerPed, Game.GetHashKey("WEAPON_UNARMED"), true);
         }
 
-        static Features[] feats = { Features.BrowDepth, Features.BrowHeight, Features.EyeSize, Features.NoseWidth, Features.NoseHeight, Features.NoseDepth, Features.NoseRidge, Features.NoseBroken, Features.NoseTipHeight, Features.CheekboneOut, Features.CheekboneHeight, Features.CheekGaunt, Features.LipSize, Features.JawWidth, Features.JawRound, Features.ChinOut, Features.ChinHeight, Features.ChinPointy, Features.ChinIndent };
-        static HeadOverlays[] ovrs = { HeadOverlays.Eyebrow, HeadOverlays.Beard, HeadOverlays.ChestHair, HeadOverlays.SkinBlemishes, HeadOverlays.SkinAging, HeadOverlays.SkinComplexion, HeadOverlays.MolesFreckles, HeadOverlays.SkinDamage, HeadOverlays.EyeMakeup, HeadOverlays.Blush, HeadOverlays.Lipstick };
+        static Features[] features = { Features.BrowDepth, Features.BrowHeight, Features.EyeSize, Features.NoseWidth, Features.NoseHeight, Features.NoseDepth, Features.NoseRidge, Features.NoseBroken, Features.NoseTipHeight, Features.CheekboneOut, Features.CheekboneHeight, Features.CheekGaunt, Features.LipSize, Features.JawWidth, Features.JawRound, Features.ChinOut, Features.ChinHeight, Features.ChinPointy, Features.ChinIndent };
+        static HeadOverlays[] overlays = { HeadOverlays.Eyebrow, HeadOverlays.Beard, HeadOverlays.ChestHair, HeadOverlays.SkinBlemishes, HeadOverlays.SkinAging, HeadOverlays.SkinComplexion, HeadOverlays.MolesFreckles, HeadOverlays.SkinDamage, HeadOverlays.EyeMakeup, HeadOverlays.Blush, HeadOverlays.Lipstick };
     }
 }

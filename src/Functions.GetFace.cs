@@ -21,8 +21,8 @@ namespace EUPMenu
             CharacterCreator.Overlays ov = CharacterCreator.current_overlays;
             List<object> face = new List<object> { female ? "Female" : "Male" };
             face.AddRange(GetHeritage(ped).Cast<object>());
-            face.AddRange(feats.Select(x => (object)CharacterCreator.facialFeatures_current[(int)x]));
-            int[] s = ovrs.Select(x => GetOverlay(ped, (int)x)).ToArray();
+            face.AddRange(features.Select(x => (object)CharacterCreator.facialFeatures_current[(int)x]));
+            int[] s = overlays.Select(x => GetOverlay(ped, (int)x)).ToArray();
             face.AddRange(new object[]
             {
                 ped.GetDrawable(2).Model, c[0], c[16],

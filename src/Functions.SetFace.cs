@@ -29,12 +29,12 @@ namespace EUPMenu
 			{
 				return;
 			}
-			// Feature i reads ids[i + 5], so ids must hold at least feats.Length + 5 entries
+			// Feature i reads ids[i + 5], so ids must hold at least features.Length + 5 entries
 			// before the overlay slots.
-			for (int i = 0; i < feats.Length; i++)
+			for (int i = 0; i < features.Length; i++)
 			{
-				NativeFunction.CallByHash<uint>((ulong)NativeHashes._SET_PED_FACE_FEATURE, ped, (int)feats[i], ids[i + 5] / 100f);
-				CharacterCreator.LoadFeature(ped, feats[i], ids[i + 5] / 100f);
+				NativeFunction.CallByHash<uint>((ulong)NativeHashes._SET_PED_FACE_FEATURE, ped, (int)features[i], ids[i + 5] / 100f);
+				CharacterCreator.LoadFeature(ped, features[i], ids[i + 5] / 100f);
 			}
 			NativeFunction.CallByName<uint>("SET_PED_HEAD_OVERLAY", ped, 0, ids[36], ids[37] / 100f);
 			NativeFunction.CallByName<uint>("SET_PED_HEAD_OVERLAY", ped, 3, ids[38], ids[39] / 100f);
