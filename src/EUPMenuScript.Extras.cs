@@ -22,42 +22,18 @@ namespace EUPMenu
         {
             // Component 9 is the body armor slot. Its drawable decides below whether any extra is
             // offered at all.
-            int armorDrawable = NativeFunction.CallByName<int>("GET_PED_DRAWABLE_VARIATION", new NativeArgument[2]
-               {
-                  Game.LocalPlayer.Character,
-                  9
-               });
+            int armorDrawable = NativeFunction.CallByName<int>("GET_PED_DRAWABLE_VARIATION", Game.LocalPlayer.Character, 9);
             // Component 11 is the top. Most branches key on its drawable, and a few also key on
             // its texture.
-            int topDrawable = NativeFunction.CallByName<int>("GET_PED_DRAWABLE_VARIATION", new NativeArgument[2]
-            {
-               Game.LocalPlayer.Character,
-               11
-            });
-            int topTexture = NativeFunction.CallByName<int>("GET_PED_TEXTURE_VARIATION", new NativeArgument[2]
-            {
-               Game.LocalPlayer.Character,
-               11
-            });
+            int topDrawable = NativeFunction.CallByName<int>("GET_PED_DRAWABLE_VARIATION", Game.LocalPlayer.Character, 11);
+            int topTexture = NativeFunction.CallByName<int>("GET_PED_TEXTURE_VARIATION", Game.LocalPlayer.Character, 11);
             // Component 8 is the undershirt. It selects the belt and neck badge groups when the
             // top alone does not match.
-            int undershirtDrawable = NativeFunction.CallByName<int>("GET_PED_DRAWABLE_VARIATION", new NativeArgument[2]
-            {
-               Game.LocalPlayer.Character,
-               8
-            });
-            int undershirtTexture = NativeFunction.CallByName<int>("GET_PED_TEXTURE_VARIATION", new NativeArgument[2]
-            {
-               Game.LocalPlayer.Character,
-               8
-            });
+            int undershirtDrawable = NativeFunction.CallByName<int>("GET_PED_DRAWABLE_VARIATION", Game.LocalPlayer.Character, 8);
+            int undershirtTexture = NativeFunction.CallByName<int>("GET_PED_TEXTURE_VARIATION", Game.LocalPlayer.Character, 8);
             // Component 7 is the accessory slot. Some of its drawables only suppress the neck
             // badge group.
-            int accessoryDrawable = NativeFunction.CallByName<int>("GET_PED_DRAWABLE_VARIATION", new NativeArgument[2]
-            {
-               Game.LocalPlayer.Character,
-               7
-            });
+            int accessoryDrawable = NativeFunction.CallByName<int>("GET_PED_DRAWABLE_VARIATION", Game.LocalPlayer.Character, 7);
             // Zero takes the male tables and any other value takes the female tables. The drawable
             // numbers differ between the two, so the same number never means the same garment in
             // both branches.
@@ -70,8 +46,7 @@ namespace EUPMenu
             {
                 // If the armor slot holds any of these drawables, the whole block is skipped and
                 // only "None" is returned.
-                bool flag = armorDrawable != 6 && armorDrawable != 7 && armorDrawable != 8 && armorDrawable != 9 && armorDrawable != 15 && armorDrawable != 16 && armorDrawable != 25 && armorDrawable != 27 && armorDrawable != 31 && armorDrawable != 32;
-                if (flag)
+                if (armorDrawable != 6 && armorDrawable != 7 && armorDrawable != 8 && armorDrawable != 9 && armorDrawable != 15 && armorDrawable != 16 && armorDrawable != 25 && armorDrawable != 27 && armorDrawable != 31 && armorDrawable != 32)
                 {
                     // The & operator on two bools gives the same result as && here; it only
                     // evaluates both sides. Only texture 2 of top 51 gets the PIA set.
@@ -93,15 +68,13 @@ namespace EUPMenu
                         // The light vest, the sheriff vest, the top 35 set and the badge groups
                         // are mutually exclusive. The traffic vest and mic blocks further down are
                         // evaluated separately and can add more entries after this chain.
-                        flag = (topDrawable == 149 || topDrawable == 118 || topDrawable == 102 || topDrawable == 31 || topDrawable == 93 || topDrawable == 81 || topDrawable == 18 || topDrawable == 32 || topDrawable == 97 || topDrawable == 30 || topDrawable == 29);
-                        if (flag)
+                        if (topDrawable == 149 || topDrawable == 118 || topDrawable == 102 || topDrawable == 31 || topDrawable == 93 || topDrawable == 81 || topDrawable == 18 || topDrawable == 32 || topDrawable == 97 || topDrawable == 30 || topDrawable == 29)
                         {
                             list.Add("Police Light Vest");
                         }
                         else
                         {
-                            flag = (topDrawable == 75 || topDrawable == 74 || topDrawable == 94 || topDrawable == 100 || topDrawable == 183 || topDrawable == 133);
-                            if (flag)
+                            if (topDrawable == 75 || topDrawable == 74 || topDrawable == 94 || topDrawable == 100 || topDrawable == 183 || topDrawable == 133)
                             {
                                 list.Add("Sheriff Vest");
                                 if (topDrawable == 133)
@@ -215,29 +188,28 @@ namespace EUPMenu
                     {
                         // Heavy vest tops also receive both mics here. None of these drawables is
                         // in the mic list further down, so the mics are not added a second time.
-                        flag = (topDrawable == 149 || topDrawable == 102 || topDrawable == 18);
-                        if (flag)
+                        if (topDrawable == 149 || topDrawable == 102 || topDrawable == 18)
                         {
                             list.Add("LSPD Heavy Vest");
                             list.Add("LSPD Traffic Vest");
                             list.Add("Shoulder Mic");
                             list.Add("Chest Mic");
                         }
-                        else if (((topDrawable == 75) | (topDrawable == 100)))
+                        else if ((topDrawable == 75) | (topDrawable == 100))
                         {
                             list.Add("LSSD Heavy Vest");
                             list.Add("LSSD Traffic Vest");
                             list.Add("Shoulder Mic");
                             list.Add("Chest Mic");
                         }
-                        else if (((topDrawable == 74) | (topDrawable == 183)))
+                        else if ((topDrawable == 74) | (topDrawable == 183))
                         {
                             list.Add("BCSO Heavy Vest");
                             list.Add("BCSO Traffic Vest");
                             list.Add("Shoulder Mic");
                             list.Add("Chest Mic");
                         }
-                        else if (((topDrawable == 118) | (topDrawable == 31)))
+                        else if ((topDrawable == 118) | (topDrawable == 31))
                         {
                             list.Add("SAHP Heavy Vest");
                             list.Add("SAHP Traffic Vest");
@@ -250,19 +222,19 @@ namespace EUPMenu
                             list.Add("Shoulder Mic");
                             list.Add("Chest Mic");
                         }
-                        else if (((topDrawable == 143) | (topDrawable == 52)))
+                        else if ((topDrawable == 143) | (topDrawable == 52))
                         {
                             list.Add("LSPD Traffic Vest");
                         }
-                        else if (((topDrawable == 150)))
+                        else if (topDrawable == 150)
                         {
                             list.Add("LSSD Traffic Vest");
                         }
-                        else if (((topDrawable == 24)))
+                        else if (topDrawable == 24)
                         {
                             list.Add("BCSO Traffic Vest");
                         }
-                        else if (((topDrawable == 26)))
+                        else if (topDrawable == 26)
                         {
                             list.Add("SAHP Traffic Vest");
                         }
@@ -270,8 +242,7 @@ namespace EUPMenu
                     // Tops with no heavy vest branch still get the two mics. Top 93, for example,
                     // gets "Police Light Vest" and then the mics, and tops 143 and 52 get a
                     // traffic vest and then the mics.
-                    flag = (topDrawable == 93 || topDrawable == 94 || topDrawable == 143 || topDrawable == 52 || topDrawable == 81 || topDrawable == 101 || topDrawable == 150 || topDrawable == 32 || topDrawable == 97 || topDrawable == 30 || topDrawable == 29 || topDrawable == 24 || topDrawable == 26 || topDrawable == 80);
-                    if (flag)
+                    if (topDrawable == 93 || topDrawable == 94 || topDrawable == 143 || topDrawable == 52 || topDrawable == 81 || topDrawable == 101 || topDrawable == 150 || topDrawable == 32 || topDrawable == 97 || topDrawable == 30 || topDrawable == 29 || topDrawable == 24 || topDrawable == 26 || topDrawable == 80)
                     {
                         list.Add("Shoulder Mic");
                         list.Add("Chest Mic");
@@ -281,8 +252,7 @@ namespace EUPMenu
             else
             {
                 // Female tables. A different set of armor drawables disables all extras here.
-                bool flag = armorDrawable != 6 && armorDrawable != 17 && armorDrawable != 18 && armorDrawable != 27 && armorDrawable != 29;
-                if (flag)
+                if (armorDrawable != 6 && armorDrawable != 17 && armorDrawable != 18 && armorDrawable != 27 && armorDrawable != 29)
                 {
                     // Only texture 0 of female top 73 gets the PIA vest and badges. Any other
                     // texture falls through to the tests below.
@@ -294,15 +264,13 @@ namespace EUPMenu
                     }
                     else
                     {
-                        flag = (topDrawable == 146 || topDrawable == 48 || topDrawable == 25 || topDrawable == 40 || topDrawable == 16 || topDrawable == 31 || topDrawable == 36 || topDrawable == 93 || topDrawable == 33);
-                        if (flag)
+                        if (topDrawable == 146 || topDrawable == 48 || topDrawable == 25 || topDrawable == 40 || topDrawable == 16 || topDrawable == 31 || topDrawable == 36 || topDrawable == 93 || topDrawable == 33)
                         {
                             list.Add("Police Light Vest");
                         }
                         else
                         {
-                            flag = (topDrawable == 140 || topDrawable == 110 || topDrawable == 90 || topDrawable == 91);
-                            if (flag)
+                            if (topDrawable == 140 || topDrawable == 110 || topDrawable == 90 || topDrawable == 91)
                             {
                                 list.Add("Sheriff Light Vest");
                             }
@@ -311,8 +279,7 @@ namespace EUPMenu
                                 // Either undershirt or top can qualify. Undershirt 4 or 24, or top
                                 // 27, qualifies for belt badges only, so neck badges need
                                 // undershirt 64 or 39 or top 14.
-                                flag = (undershirtDrawable == 64 || undershirtDrawable == 24 || undershirtDrawable == 39 || undershirtDrawable == 4 || topDrawable == 27 || topDrawable == 14);
-                                if (flag)
+                                if (undershirtDrawable == 64 || undershirtDrawable == 24 || undershirtDrawable == 39 || undershirtDrawable == 4 || topDrawable == 27 || topDrawable == 14)
                                 {
                                     list.Add("LSPD Black Belt Badge");
                                     list.Add("LSSD Black Belt Badge");
@@ -374,26 +341,25 @@ namespace EUPMenu
                     }
                     // Each traffic vest branch adds three entries: the vest, "Shoulder Mic" and
                     // "Chest Mic". The ID list adds three codes per branch to match.
-                    flag = (topDrawable == 146 || topDrawable == 48 || topDrawable == 36 || topDrawable == 93);
-                    if (flag)
+                    if (topDrawable == 146 || topDrawable == 48 || topDrawable == 36 || topDrawable == 93)
                     {
                         list.Add("LSPD Traffic Vest");
                         list.Add("Shoulder Mic");
                         list.Add("Chest Mic");
                     }
-                    else if (((topDrawable == 140) | (topDrawable == 90)))
+                    else if ((topDrawable == 140) | (topDrawable == 90))
                     {
                         list.Add("LSSD Traffic Vest");
                         list.Add("Shoulder Mic");
                         list.Add("Chest Mic");
                     }
-                    else if (((topDrawable == 110) | (topDrawable == 91)))
+                    else if ((topDrawable == 110) | (topDrawable == 91))
                     {
                         list.Add("BCSO Traffic Vest");
                         list.Add("Shoulder Mic");
                         list.Add("Chest Mic");
                     }
-                    else if (((topDrawable == 25) | (topDrawable == 33)))
+                    else if ((topDrawable == 25) | (topDrawable == 33))
                     {
                         list.Add("SAHP Traffic Vest");
                         list.Add("Shoulder Mic");
@@ -401,8 +367,7 @@ namespace EUPMenu
                     }
                     // These tops get both mics with no vest. This set shares 16 and 31 with the
                     // light vest list, and those tops get both the light vest and the mics.
-                    flag = (topDrawable == 40 || topDrawable == 38 || topDrawable == 84 || topDrawable == 16 || topDrawable == 31 || topDrawable == 85 || topDrawable == 89);
-                    if (flag)
+                    if (topDrawable == 40 || topDrawable == 38 || topDrawable == 84 || topDrawable == 16 || topDrawable == 31 || topDrawable == 85 || topDrawable == 89)
                     {
                         list.Add("Shoulder Mic");
                         list.Add("Chest Mic");
@@ -421,44 +386,19 @@ namespace EUPMenu
         /// </summary>
         public static List<object> GetExtraIDList()
         {
-            int armorDrawable = NativeFunction.CallByName<int>("GET_PED_DRAWABLE_VARIATION", new NativeArgument[2]
-            {
-               Game.LocalPlayer.Character,
-               9
-            });
-            int topDrawable = NativeFunction.CallByName<int>("GET_PED_DRAWABLE_VARIATION", new NativeArgument[2]
-            {
-               Game.LocalPlayer.Character,
-               11
-            });
-            int topTexture = NativeFunction.CallByName<int>("GET_PED_TEXTURE_VARIATION", new NativeArgument[2]
-            {
-               Game.LocalPlayer.Character,
-               11
-            });
-            int undershirtDrawable = NativeFunction.CallByName<int>("GET_PED_DRAWABLE_VARIATION", new NativeArgument[2]
-            {
-               Game.LocalPlayer.Character,
-               8
-            });
-            int undershirtTexture = NativeFunction.CallByName<int>("GET_PED_TEXTURE_VARIATION", new NativeArgument[2]
-            {
-               Game.LocalPlayer.Character,
-               8
-            });
-            int accessoryDrawable = NativeFunction.CallByName<int>("GET_PED_DRAWABLE_VARIATION", new NativeArgument[2]
-            {
-               Game.LocalPlayer.Character,
-               7
-            });
+            int armorDrawable = NativeFunction.CallByName<int>("GET_PED_DRAWABLE_VARIATION", Game.LocalPlayer.Character, 9);
+            int topDrawable = NativeFunction.CallByName<int>("GET_PED_DRAWABLE_VARIATION", Game.LocalPlayer.Character, 11);
+            int topTexture = NativeFunction.CallByName<int>("GET_PED_TEXTURE_VARIATION", Game.LocalPlayer.Character, 11);
+            int undershirtDrawable = NativeFunction.CallByName<int>("GET_PED_DRAWABLE_VARIATION", Game.LocalPlayer.Character, 8);
+            int undershirtTexture = NativeFunction.CallByName<int>("GET_PED_TEXTURE_VARIATION", Game.LocalPlayer.Character, 8);
+            int accessoryDrawable = NativeFunction.CallByName<int>("GET_PED_DRAWABLE_VARIATION", Game.LocalPlayer.Character, 7);
             int gender = gender_index;
             List<object> list = new List<object>();
             // Pairs with "None". The menu treats index 0 as the "no extra" entry.
             list.Add("0:0");
             if (gender == 0)
             {
-                bool flag = armorDrawable != 6 && armorDrawable != 7 && armorDrawable != 8 && armorDrawable != 9 && armorDrawable != 15 && armorDrawable != 16 && armorDrawable != 25 && armorDrawable != 27 && armorDrawable != 31 && armorDrawable != 32;
-                if (flag)
+                if (armorDrawable != 6 && armorDrawable != 7 && armorDrawable != 8 && armorDrawable != 9 && armorDrawable != 15 && armorDrawable != 16 && armorDrawable != 25 && armorDrawable != 27 && armorDrawable != 31 && armorDrawable != 32)
                 {
                     if ((topDrawable == 51) & (topTexture == 2))
                     {
@@ -477,15 +417,13 @@ namespace EUPMenu
                     }
                     else
                     {
-                        flag = (topDrawable == 149 || topDrawable == 118 || topDrawable == 102 || topDrawable == 31 || topDrawable == 93 || topDrawable == 81 || topDrawable == 18 || topDrawable == 32 || topDrawable == 97 || topDrawable == 30 || topDrawable == 29);
-                        if (flag)
+                        if (topDrawable == 149 || topDrawable == 118 || topDrawable == 102 || topDrawable == 31 || topDrawable == 93 || topDrawable == 81 || topDrawable == 18 || topDrawable == 32 || topDrawable == 97 || topDrawable == 30 || topDrawable == 29)
                         {
                             list.Add("4:4");
                         }
                         else
                         {
-                            flag = (topDrawable == 75 || topDrawable == 74 || topDrawable == 94 || topDrawable == 100 || topDrawable == 183 || topDrawable == 133);
-                            if (flag)
+                            if (topDrawable == 75 || topDrawable == 74 || topDrawable == 94 || topDrawable == 100 || topDrawable == 183 || topDrawable == 133)
                             {
                                 list.Add("4:2");
                                 if (topDrawable == 133)
@@ -597,8 +535,7 @@ namespace EUPMenu
                     }
                     else
                     {
-                        flag = (topDrawable == 149 || topDrawable == 102 || topDrawable == 18);
-                        if (flag)
+                        if (topDrawable == 149 || topDrawable == 102 || topDrawable == 18)
                         {
                             // Each heavy vest branch gives four codes. The third and fourth,
                             // "13:0" and "14:0", are the shoulder and chest mics in the male
@@ -608,21 +545,21 @@ namespace EUPMenu
                             list.Add("13:0");
                             list.Add("14:0");
                         }
-                        else if (((topDrawable == 75) | (topDrawable == 100)))
+                        else if ((topDrawable == 75) | (topDrawable == 100))
                         {
                             list.Add("12:2");
                             list.Add("10:1");
                             list.Add("13:0");
                             list.Add("14:0");
                         }
-                        else if (((topDrawable == 74) | (topDrawable == 183)))
+                        else if ((topDrawable == 74) | (topDrawable == 183))
                         {
                             list.Add("12:1");
                             list.Add("10:3");
                             list.Add("13:0");
                             list.Add("14:0");
                         }
-                        else if (((topDrawable == 118) | (topDrawable == 31)))
+                        else if ((topDrawable == 118) | (topDrawable == 31))
                         {
                             list.Add("12:0");
                             list.Add("10:2");
@@ -635,27 +572,26 @@ namespace EUPMenu
                             list.Add("13:0");
                             list.Add("14:0");
                         }
-                        else if (((topDrawable == 143) | (topDrawable == 52)))
+                        else if ((topDrawable == 143) | (topDrawable == 52))
                         {
                             list.Add("18:0");
                         }
-                        else if (((topDrawable == 150)))
+                        else if (topDrawable == 150)
                         {
                             list.Add("18:1");
                         }
-                        else if (((topDrawable == 24)))
+                        else if (topDrawable == 24)
                         {
                             list.Add("18:3");
                         }
-                        else if (((topDrawable == 26)))
+                        else if (topDrawable == 26)
                         {
                             list.Add("18:2");
                         }
                     }
                     // The male mics are always "13:0" and "14:0", matching the two mic names added
                     // under the same test.
-                    flag = (topDrawable == 93 || topDrawable == 94 || topDrawable == 143 || topDrawable == 52 || topDrawable == 81 || topDrawable == 101 || topDrawable == 150 || topDrawable == 32 || topDrawable == 97 || topDrawable == 30 || topDrawable == 29 || topDrawable == 24 || topDrawable == 26 || topDrawable == 80);
-                    if (flag)
+                    if (topDrawable == 93 || topDrawable == 94 || topDrawable == 143 || topDrawable == 52 || topDrawable == 81 || topDrawable == 101 || topDrawable == 150 || topDrawable == 32 || topDrawable == 97 || topDrawable == 30 || topDrawable == 29 || topDrawable == 24 || topDrawable == 26 || topDrawable == 80)
                     {
                         list.Add("13:0");
                         list.Add("14:0");
@@ -664,8 +600,7 @@ namespace EUPMenu
             }
             else
             {
-                bool flag = armorDrawable != 6 && armorDrawable != 17 && armorDrawable != 18 && armorDrawable != 27 && armorDrawable != 29;
-                if (flag)
+                if (armorDrawable != 6 && armorDrawable != 17 && armorDrawable != 18 && armorDrawable != 27 && armorDrawable != 29)
                 {
                     if ((topDrawable == 73) & (topTexture == 0))
                     {
@@ -677,22 +612,19 @@ namespace EUPMenu
                     }
                     else
                     {
-                        flag = (topDrawable == 146 || topDrawable == 48 || topDrawable == 25 || topDrawable == 40 || topDrawable == 16 || topDrawable == 31 || topDrawable == 36 || topDrawable == 93 || topDrawable == 33);
-                        if (flag)
+                        if (topDrawable == 146 || topDrawable == 48 || topDrawable == 25 || topDrawable == 40 || topDrawable == 16 || topDrawable == 31 || topDrawable == 36 || topDrawable == 93 || topDrawable == 33)
                         {
                             list.Add("4:4");
                         }
                         else
                         {
-                            flag = (topDrawable == 140 || topDrawable == 110 || topDrawable == 90 || topDrawable == 91);
-                            if (flag)
+                            if (topDrawable == 140 || topDrawable == 110 || topDrawable == 90 || topDrawable == 91)
                             {
                                 list.Add("4:2");
                             }
                             else
                             {
-                                flag = (undershirtDrawable == 64 || undershirtDrawable == 24 || undershirtDrawable == 39 || undershirtDrawable == 4 || topDrawable == 27 || topDrawable == 14);
-                                if (flag)
+                                if (undershirtDrawable == 64 || undershirtDrawable == 24 || undershirtDrawable == 39 || undershirtDrawable == 4 || topDrawable == 27 || topDrawable == 14)
                                 {
                                     // These 18 codes pair with the 18 female belt badge names.
                                     // "LSPD Black Belt Badge" is "26:0".
@@ -753,36 +685,35 @@ namespace EUPMenu
                             }
                         }
                     }
-                    flag = (topDrawable == 146 || topDrawable == 48 || topDrawable == 36 || topDrawable == 93);
-                    if (flag)
+                    if (topDrawable == 146 || topDrawable == 48 || topDrawable == 36 || topDrawable == 93)
                     {
                         // In the female tables, "Shoulder Mic" pairs with "14:0", and the chest
                         // mic code depends on the top. Top 93 gets "1:0" and the other tops get
                         // "2:0".
                         list.Add("19:0");
                         list.Add("14:0");
-                        if ((topDrawable == 93))
+                        if (topDrawable == 93)
                             list.Add("1:0");
                         else
                             list.Add("2:0");
                     }
-                    else if (((topDrawable == 140) | (topDrawable == 90)))
+                    else if ((topDrawable == 140) | (topDrawable == 90))
                     {
                         list.Add("19:1");
                         list.Add("14:0");
                         // Top 90 takes chest mic "1:3" and top 140 takes "2:2".
-                        if ((topDrawable == 90))
+                        if (topDrawable == 90)
                             list.Add("1:3");
                         else
                             list.Add("2:2");
                     }
-                    else if (((topDrawable == 110) | (topDrawable == 91)))
+                    else if ((topDrawable == 110) | (topDrawable == 91))
                     {
                         list.Add("19:3");
                         list.Add("14:0");
                         list.Add("2:1");
                     }
-                    else if (((topDrawable == 25) | (topDrawable == 33)))
+                    else if ((topDrawable == 25) | (topDrawable == 33))
                     {
                         list.Add("19:2");
                         list.Add("14:0");
@@ -791,13 +722,12 @@ namespace EUPMenu
                     // Adds two codes, "14:0" and a chest mic, to match the two mic names. The
                     // chest mic is "2:0" for tops 16 and 31, "1:0" for tops 84, 85, 40 and 89, and
                     // "2:2" for the remaining top, 38.
-                    flag = (topDrawable == 40 || topDrawable == 38 || topDrawable == 84 || topDrawable == 16 || topDrawable == 31 || topDrawable == 85 || topDrawable == 89);
-                    if (flag)
+                    if (topDrawable == 40 || topDrawable == 38 || topDrawable == 84 || topDrawable == 16 || topDrawable == 31 || topDrawable == 85 || topDrawable == 89)
                     {
                         list.Add("14:0");
-                        if ((topDrawable == 16 || topDrawable == 31))
+                        if (topDrawable == 16 || topDrawable == 31)
                             list.Add("2:0");
-                        else if ((topDrawable == 84 || topDrawable == 85 || topDrawable == 40 || topDrawable == 89))
+                        else if (topDrawable == 84 || topDrawable == 85 || topDrawable == 40 || topDrawable == 89)
                             list.Add("1:0");
                         else
                             list.Add("2:2");

@@ -297,8 +297,6 @@ namespace EUPMenu
                     outfit_delete.ResetConfirmation();
                 }
 
-                Ped player_ped = Rage.Game.LocalPlayer.Character;
-
                 // Only indices 1–3, 5, 6 and 8 keep the camera active; any other index turns it
                 // off.
                 switch (new_index)

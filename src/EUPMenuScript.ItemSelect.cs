@@ -486,7 +486,7 @@ namespace EUPMenu
                                             // count.
                                             list.Index = 0;
                                             list.SetTexture(0);
-                                            list.Description = "Texture: " + 0 + " / " + 0;
+                                            list.Description = "Texture: 0 / 0";
                                         }
                                         else
                                         {

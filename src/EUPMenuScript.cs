@@ -448,8 +448,7 @@ namespace EUPMenu
 
         public static string GetMenuTitle()
         {
-            string title = MENU_TITLE;
-            return title;
+            return MENU_TITLE;
         }
 
         public static string GetMenuVersion()

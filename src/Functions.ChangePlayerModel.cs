@@ -29,7 +29,7 @@ namespace EUPMenu
                     // The count is written through the address of a stack local, which is why the
                     // method is unsafe; the native's return value is ignored.
                     NativeFunction.CallByName<int>("GET_AMMO_IN_CLIP", Globals.PlayerPed, Game.GetHashKey(list[i]), new IntPtr(&ammo));
-                    weaponClipAmmo.Add((object)ammo);
+                    weaponClipAmmo.Add(ammo);
                 }
 
             // Setting the model strips the ped's weapons, so they are captured above and given
