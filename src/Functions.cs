@@ -48,7 +48,7 @@ namespace EUPMenu
         {
             // The task finishes at the first await inside SendAPIWebRequest, not when the check is
             // done. Errors are logged there and never reach the caller.
-            await Task.Factory.StartNew(() => SendAPIWebRequest(13245));
+            await Task.Factory.StartNew(() => SendAPIWebRequest(Globals.APIFileID));
         }
 
         private static async void SendAPIWebRequest(int fileId, bool beta = false)
